@@ -1,0 +1,8 @@
+public class BoxingGymSceneParam : BoxingSceneParam
+{
+    /// <summary>
+    /// Which gym exercise the scene opens with.
+    /// </summary>
+    public GymExercise.ExerciseType exerciseType;
+    
+}

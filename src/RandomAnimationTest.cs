@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class RandomAnimationTest : MonoBehaviour
+{
+
+	private float time;
+
+	// Use this for initialization
+	void Start ()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		time += Time.deltaTime;
+		// Switches animation every 2 seconds.
+		if (time >= 2) {
+			RandomAnimation ();
+			time = 0;
+		}
+	}
+
+	void RandomAnimation ()
+	{
+		string[] ss = {"cheersit_01", "cheerstand_01", "watchcheer_01", "watchsit_01", "watchstand_01"};
+		// The int Range excludes its upper bound, so any of the five clips can be chosen.
+		string with = ss [Random.Range (0, ss.Length)];
+		animation.CrossFade (with);
+	}
+}

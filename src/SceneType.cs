@@ -1,0 +1,13 @@
+/// <summary>
+/// Stored as integers by position, so append new members at the end.
+/// </summary>
+public enum SceneType
+{
+	MainMenu,
+	QuickPlay,
+	FinalStats,
+	Career,
+	CareerLoop,
+	Gym,
+	Profile,
+}
