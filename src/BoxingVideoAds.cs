@@ -159,7 +159,7 @@ public class BoxingVideoAds : AbsVideoAds<BoxingVideoAds>, IEvent {
 	}
 
 	public void VideoCallBack() {
-		base.Reward(this.rewardId);
+		Reward(this.rewardId);
 		Adunion4Unity.Instance.ShowVideoRewardDlg();
 	}
 }

@@ -10,4 +10,7 @@ public enum SceneType
 	CareerLoop,
 	Gym,
 	Profile,
+	CareerPlay,
+	MajorPlay,
+	RankedList,
 }

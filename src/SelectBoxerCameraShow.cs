@@ -7,9 +7,14 @@ using UnityEngine;
 public class SelectBoxerCameraShow : BoxingCommand
 {
 	/// <summary>
-	/// Nothing here assigns this, so it keeps its default of false.
+	/// Whether the cameras are turned on.
 	/// </summary>
 	private bool show;
+	
+	public SelectBoxerCameraShow (bool show)
+	{
+		this.show = show;
+	}
 	
 	public override void Execute (Commander commander, object obj)
 	{

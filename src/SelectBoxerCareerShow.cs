@@ -7,9 +7,14 @@ using UnityEngine;
 public class SelectBoxerCareerShow : BoxingCommand
 {
 	/// <summary>
-	/// Nothing here assigns this, so it is false and the popup is hidden.
+	/// Whether the popup is shown.
 	/// </summary>
 	private bool show;
+	
+	public SelectBoxerCareerShow (bool show)
+	{
+		this.show = show;
+	}
 	
 	public override void Execute (Commander commander, object obj)
 	{

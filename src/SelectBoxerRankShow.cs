@@ -7,9 +7,14 @@ using UnityEngine;
 public class SelectBoxerRankShow : BoxingCommand
 {
 	/// <summary>
-	/// Nothing here assigns this, so it is false and only the hide branch runs.
+	/// Whether the standings are shown.
 	/// </summary>
 	private bool show;
+	
+	public SelectBoxerRankShow (bool show)
+	{
+		this.show = show;
+	}
 	
 	public override void Execute (Commander commander, object obj)
 	{

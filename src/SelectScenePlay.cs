@@ -20,6 +20,13 @@ public class SelectScenePlay : BoxingCommand
 		// are used inside it.
 		BoxingSceneParam.Get("BoxingPlaying", sceneParam =>
 		   {
+				// A locked ring goes no further: the locked-ring dialog is asked for and the ring
+				// choice comes back.
+				if (sceneAdapter.GetItem(sceneGallery.currentIndex).Locked) {
+					SceneLocked(sceneAdapter.GetItem(sceneGallery.currentIndex));
+					BoxingUIEpic.GetInstance().Retire(BoxingUIEpic.CharacterName.SelectBoxerQuickPlay);
+					return;
+				}
 				SceneManager sceneManager = SceneManager.GetInstance();
 				BoxingPlayingSceneParam param = sceneParam as BoxingPlayingSceneParam;
 				param.scene = sceneAdapter.GetItem(sceneGallery.currentIndex);

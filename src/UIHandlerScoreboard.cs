@@ -10,6 +10,7 @@ using Jalrinor.Excel.Json;
 using Jalrinor.Scenes;
 using Jalrinor.UI;
 using Dev;
+using Res = Jalrinor.Boxing.Utils.Res;
 
 public class UIHandlerScoreboard : UIHandler 
 {

@@ -1,0 +1,61 @@
+using System;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// The typed steps the host takes on the running game (see Program).
+/// </summary>
+public static class Steps
+{
+	public static void Take(string[] words)
+	{
+		switch (words[0]) {
+		case "param":
+			var param = BoxingSceneParam.Get(words[1]);
+			var field = param.GetType().GetField(words[2]);
+			field.SetValue(param, Value(field.FieldType, words[3]));
+			return;
+		case "run":
+			var type = typeof(BoxingPref).Assembly.GetType(words[1]);
+			var args = words.Skip(2).Select(Parse).ToArray();
+			Commander.GetInstance().Execute((AbsCommand)Activator.CreateInstance(type, args));
+			break;
+		case "open": BoxingUIEpic.GetInstance().Usurp(words[1]); break;
+		case "back": BoxingUIEpic.GetInstance().Retire(words[1]); break;
+		case "assist": BoxingUIEpic.GetInstance().Assist(words[1]); break;
+		case "tap": Host.Tap(words[1]); break;
+		case "click": Host.Click(words[1]); break;
+		case "gui": GUI.Press(string.Join(" ", words.Skip(1).ToArray())); break;
+		case "event":
+			var eventType = (GameEvent.GameEventType)Enum.Parse(typeof(GameEvent.GameEventType), words[1]);
+			GameEvent.Post(eventType, words.Length > 2 ? int.Parse(words[2]) : -1);
+			break;
+		case "platform":
+			foreach (UnityHandler handler in Resources.FindObjectsOfTypeAll(typeof(UnityHandler))) handler.Receive(words[1]);
+			break;
+		case "wait": Host.Run(float.Parse(words[1])); return;
+		case "load": Host.Load(words[1]); return;
+		case "show": return;
+		default: throw new ArgumentException("unknown step: " + words[0]);
+		}
+		Host.Run(1f);
+	}
+
+	private static object Parse(string word)
+	{
+		bool b;
+		int i;
+		float f;
+		if (bool.TryParse(word, out b)) return b;
+		if (int.TryParse(word, out i)) return i;
+		if (float.TryParse(word, out f)) return f;
+		return word;
+	}
+
+	private static object Value(Type type, string word)
+	{
+		if (type.IsEnum) return Enum.Parse(type, word);
+		if (type == typeof(Jalrinor.Excel.Json.Career)) return BoxingSqlite.GetInstance().GetCareers().Find(c => c.UID == word);
+		return Convert.ChangeType(word, type);
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A screen of the game's own UI.
+/// </summary>
+public abstract class AbsUICharacter : AbsUIDominator
+{
+}

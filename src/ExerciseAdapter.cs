@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the gym's exercise.
+/// </summary>
+public class ExerciseAdapter : MonoBehaviour
+{
+	public GymExercise gymExercise;
+}

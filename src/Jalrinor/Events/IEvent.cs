@@ -1,0 +1,9 @@
+namespace Jalrinor.Events
+{
+	/// <summary>
+	/// What EventManager carries.
+	/// </summary>
+	public interface IEvent
+	{
+	}
+}

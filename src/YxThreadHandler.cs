@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using Jalrinor.Cs;
+
+/// <summary>
+/// Runs work on a worker thread and hands its result back on the main thread, in a later Update.
+/// Update waits for the work started before it, so a result comes back in the first Update after its
+/// Run. Results still owed when this object is destroyed are dropped.
+/// </summary>
+public class YxThreadHandler : SingletonScript<YxThreadHandler>
+{
+	private class Job
+	{
+		public readonly ManualResetEvent finished = new ManualResetEvent(false);
+		public Action deliver;
+	}
+
+	private readonly List<Job> jobs = new List<Job>();
+
+	/// <summary>
+	/// A failing work is logged on the main thread, and done is not called.
+	/// </summary>
+	public void Run<T>(Func<T> work, Action<T> done = null)
+	{
+		Job job = new Job();
+		jobs.Add(job);
+		ThreadPool.QueueUserWorkItem(delegate {
+			try {
+				T result = work();
+				job.deliver = delegate {
+					if (done != null) {
+						done(result);
+					}
+				};
+			} catch (Exception e) {
+				job.deliver = delegate {
+					Dev.Log.E(e);
+				};
+			}
+			job.finished.Set();
+		});
+	}
+
+	void Update()
+	{
+		foreach (Job job in jobs.ToArray()) {
+			job.finished.WaitOne();
+			jobs.Remove(job);
+			job.deliver();
+		}
+	}
+}

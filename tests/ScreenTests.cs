@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Jalrinor.Excel.Json;
+using UnityEngine;
+using Xunit;
+
+public class ScreenTests
+{
+	private static void Open(string level)
+	{
+		var dir = Path.Combine(Path.GetTempPath(), "screens-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		Host.Setup(dir, level);
+	}
+
+	private static void OpenSelectBoxer(SceneType type)
+	{
+		((BoxingSelectBoxerParam)BoxingSceneParam.Get("BoxingSelectBoxer")).sceneType = type;
+		Host.Load("BoxingSelectBoxer");
+	}
+
+	private static BoxingUIEpic Epic { get { return BoxingUIEpic.GetInstance(); } }
+
+	private static bool On(string name) { return Host.Find(name).activeInHierarchy; }
+
+	[Fact]
+	public void EachLevelOpensOnItsFirstScreen()
+	{
+		Open("BoxingSelectBoxer");
+		var cases = new[] {
+			Tuple.Create(SceneType.QuickPlay, BoxingUIEpic.CharacterName.SelectScene, "selectringpanel"),
+			Tuple.Create(SceneType.Career, BoxingUIEpic.CharacterName.SelectBoxerCareer, "namepanel01"),
+			Tuple.Create(SceneType.CareerLoop, BoxingUIEpic.CharacterName.SelectBoxerCareerLoop, "ranksdragpanelnext"),
+			Tuple.Create(SceneType.FinalStats, BoxingUIEpic.CharacterName.SelectBoxerFinalStats, "namepanel03"),
+			Tuple.Create(SceneType.RankedList, BoxingUIEpic.CharacterName.SelectBoxerRank, "rankspanel"),
+		};
+		foreach (var c in cases) {
+			OpenSelectBoxer(c.Item1);
+			Assert.Equal(c.Item2, Epic.Current.Name);
+			Assert.True(On(c.Item3), c.Item3);
+			Assert.Null(Epic.Current.Predecessor);
+		}
+		Host.Load("BoxingBoxer");
+		Assert.Equal(BoxingUIEpic.CharacterName.BoxerProfile, Epic.Current.Name);
+		Assert.True(On("profilepanel01"));
+	}
+
+	[Fact]
+	public void QuickPlayGoesBackToRingChoiceFromWhereverItCameFrom()
+	{
+		Open("BoxingSelectBoxer");
+		OpenSelectBoxer(SceneType.FinalStats);
+		Epic.Usurp(BoxingUIEpic.CharacterName.SelectBoxerQuickPlay);
+		Host.Run(0.5f);
+		Assert.False(On("finalstatspanel"));
+		Assert.True(On("selectboxerpanel"));
+		// Back does not return to the final stats: the ring choice comes in at once ("imIn").
+		Epic.Retire(BoxingUIEpic.CharacterName.SelectBoxerQuickPlay);
+		Assert.Equal(BoxingUIEpic.CharacterName.SelectScene, Epic.Current.Name);
+		Assert.True(On("selectringpanel"));
+		Assert.False(On("selectboxerpanel"));
+		Assert.False(On("finalstatspanel"));
+		// Going again to the boxer choice from the ring choice: both ring panels go at once.
+		Epic.Usurp(BoxingUIEpic.CharacterName.SelectBoxerQuickPlay);
+		Assert.False(On("selectringpanel"));
+		Assert.False(On("sceneItemPanel"));
+		Assert.True(On("selectboxerpanel"));
+	}
+
+	[Fact]
+	public void ShopAndCurrenciesReturnPastEachOther()
+	{
+		Open("BoxingSelectBoxer");
+		OpenSelectBoxer(SceneType.QuickPlay);
+		string shop = BoxingUIEpic.CharacterName.Shop, coins = BoxingUIEpic.CharacterName.CurrencyCoins, bucks = BoxingUIEpic.CharacterName.CurrencyBucks;
+		Epic.Usurp(shop);
+		Host.Run(0.5f);
+		Assert.True(On("shopspecialpanel"));
+		Assert.False(On("selectringpanel"));
+		Epic.Usurp(coins);
+		Host.Run(0.5f);
+		Assert.False(On("shopspecialpanel"));
+		Assert.True(On("buckspanel"));
+		Assert.Equal("coins", Host.Find("shop_btn13").GetComponent<UIVideoAdapter>().key);
+
+		// The two currencies share the panel: no transition, it never goes off.
+		Epic.Usurp(bucks);
+		for (int i = 0; i < 20; i++) { Assert.True(On("buckspanel")); Host.Run(0.05f); }
+		Assert.Equal("bucks", Host.Find("shop_btn13").GetComponent<UIVideoAdapter>().key);
+		Assert.Equal(shop, Epic.FindDominator(bucks).Predecessor.Name);
+
+		// Back from bucks to the shop: the shop comes back only after the bucks panel has gone.
+		Epic.Retire(bucks);
+		Host.Run(0.35f);
+		Assert.False(On("buckspanel"));
+		Assert.False(On("shopspecialpanel"));
+		Host.Run(0.5f);
+		Assert.True(On("shopspecialpanel"));
+
+		// Shop -> coins -> shop: the second shop's way back skips the coins and the first shop.
+		Epic.Usurp(coins);
+		Host.Run(0.5f);
+		Epic.Usurp(shop);
+		Host.Run(0.5f);
+		Assert.Equal(BoxingUIEpic.CharacterName.SelectScene, Epic.FindDominator(shop).Predecessor.Name);
+		Epic.Retire(shop);
+		Host.Run(0.5f);
+		Assert.Equal(BoxingUIEpic.CharacterName.SelectScene, Epic.Current.Name);
+		Assert.False(On("shopspecialpanel"));
+		Assert.False(On("buckspanel"));
+		Assert.True(On("selectringpanel"));
+		Assert.True(On("sceneItemPanel"));
+	}
+
+	[Fact]
+	public void DialogsStayOverTheScreenAndRetiringWhatIsNotShownDoesNothing()
+	{
+		Open("BoxingSelectBoxer");
+		OpenSelectBoxer(SceneType.RankedList);
+		var rank = Epic.Current;
+		var reward = new Remaining { UID = "Bucks", Count = 3 };
+		Epic.Assist(BoxingUIEpic.CharacterName.VideoReward, reward);
+		Host.Run(0.5f);
+		Assert.True(On("videorewardpanel"));
+		Assert.Equal("3", Host.Find("videoreward_count").GetComponent<UILabel>().text);
+		Assert.Equal("bucks", Host.Find("videoreward_icon").GetComponent<UISprite>().spriteName);
+		Assert.Same(rank, Epic.Current);
+		Assert.True(On("rankspanel"));
+
+		// Screens that are not shown (a closed dialog, one never opened, the first screen) stay as they are.
+		Epic.Retire(BoxingUIEpic.CharacterName.VideoReward);
+		Host.Run(0.5f);
+		Epic.Retire(BoxingUIEpic.CharacterName.VideoReward);
+		Epic.Retire(BoxingUIEpic.CharacterName.Energy);
+		Epic.Retire(rank.Name);
+		Host.Run(0.5f);
+		Assert.False(On("videorewardpanel"));
+		Assert.Same(rank, Epic.Current);
+		Assert.True(On("rankspanel"));
+		// Opening the screen already shown does nothing either.
+		Epic.Usurp(rank.Name);
+		Host.Run(0.5f);
+		Assert.Null(rank.Predecessor);
+		Assert.True(On("rankspanel"));
+	}
+
+	[Fact]
+	public void UICommandsEndOnTimeAndTellTheirEnd()
+	{
+		Open("BoxingSelectBoxer");
+		Host.Load("BoxingSelectBoxer");
+		var black = Host.Find("black");
+		Assert.False(black.activeSelf);
+		var heard = new List<UICommandState>();
+		BoxingUIEpic.RunUICommand("black", "imIn", heard.Add);
+		Assert.True(black.activeSelf);
+		Assert.Equal(new[] { UICommandState.Finish, UICommandState.Over }, heard.ToArray());
+
+		heard.Clear();
+		BoxingUIEpic.RunUICommand("black", "blackOut", heard.Add);
+		Host.Run(0.2f);
+		Assert.True(black.activeSelf);
+		Assert.Equal(new[] { UICommandState.Finish }, heard.ToArray());
+		Host.Run(0.2f);
+		Assert.False(black.activeSelf);
+		// Every name the scripts wait on is the end the callback hears.
+		foreach (var end in new[] { UICommandState.Back, UICommandState.End, UICommandState.Stop, UICommandState.FINISHED })
+			Assert.Equal(new[] { UICommandState.Finish, end }, heard.ToArray());
+	}
+
+	[Fact]
+	public void EveryScreenNameHasItsScreen()
+	{
+		Open("BoxingSelectBoxer");
+		Host.Load("BoxingSelectBoxer");
+		var names = typeof(BoxingUIEpic.CharacterName).GetFields().Select(f => (string)f.GetValue(null)).ToList();
+		foreach (var name in names)
+			Assert.True(Epic.FindDominator(name) != null && Epic.FindDominator(name).Name == name, name);
+		var screens = typeof(BoxingUIDominator).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(BoxingUIDominator)) && !t.IsAbstract);
+		foreach (var type in screens)
+			Assert.Contains(names, n => Epic.FindDominator(n).GetType() == type);
+		Assert.Null(Epic.FindDominator("NoSuchScreen"));
+	}
+}
