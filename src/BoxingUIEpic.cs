@@ -52,7 +52,6 @@ public class BoxingUIEpic : AbsUIEpic
 		Register(new CurrencyCoinsCharac());
 		Register(new CurrencyBucksCharac());
 		Register(new BoxerProfileCharac());
-		Register(new BoxerChooseCharac());
 		Register(new VideoRewardCharac());
 		Register(new EnergyCharac());
 		Register(new CareerDoneCharac());

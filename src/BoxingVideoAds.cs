@@ -119,7 +119,7 @@ public class BoxingVideoAds : AbsVideoAds<BoxingVideoAds>, IEvent {
 				Adunion4Unity.adFlag = 2;
 				break;
 		}
-		SetCurrentCount(key, GetCurrentCount(key));
+		SetCurrentCount(key, GetCurrentCount(key) + 1);
 		EventManager.GetInstance().Post<BoxingVideoAds>(this);
 	}
 

@@ -10,6 +10,17 @@ public class UIRankListAdapter : MonoBehaviour
 	public List<CareerManager.StatInfo> Items;
 	
 	/// <summary>
+	/// Starts on the career the level was opened for.
+	/// </summary>
+	void Awake ()
+	{
+		BoxingSelectBoxerParam param = BoxingSceneParam.Get("BoxingSelectBoxer") as BoxingSelectBoxerParam;
+		if (null != param && null != param.career) {
+			careerManager = new CareerManager(param.career);
+		}
+	}
+	
+	/// <summary>
 	/// Takes the standings from careerManager and shows them.
 	/// </summary>
 	public void Refresh ()

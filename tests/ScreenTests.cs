@@ -175,7 +175,8 @@ public class ScreenTests
 	{
 		Open("BoxingSelectBoxer");
 		Host.Load("BoxingSelectBoxer");
-		var names = typeof(BoxingUIEpic.CharacterName).GetFields().Select(f => (string)f.GetValue(null)).ToList();
+		// BoxerChoose is only a name the profile compares with; nothing opens it.
+		var names = typeof(BoxingUIEpic.CharacterName).GetFields().Select(f => (string)f.GetValue(null)).Where(n => n != BoxingUIEpic.CharacterName.BoxerChoose).ToList();
 		foreach (var name in names)
 			Assert.True(Epic.FindDominator(name) != null && Epic.FindDominator(name).Name == name, name);
 		var screens = typeof(BoxingUIDominator).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(BoxingUIDominator)) && !t.IsAbstract);

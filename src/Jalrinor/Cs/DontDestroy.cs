@@ -6,21 +6,8 @@ namespace Jalrinor.Cs
 	/// A component kept once per type across level loads. A second copy, such as the one a reloaded level
 	/// brings again, destroys its object as it wakes.
 	/// </summary>
-	public class DontDestroy<T> : MonoBehaviour where T : MonoBehaviour
+	public class DontDestroy<T> : SingletonScript<T> where T : MonoBehaviour
 	{
-		private static T instance;
-
-		public static T GetInstance()
-		{
-			if (instance == null) {
-				instance = FindObjectOfType(typeof(T)) as T;
-				if (instance == null) {
-					instance = new GameObject(typeof(T).Name).AddComponent<T>();
-				}
-			}
-			return instance;
-		}
-
 		protected virtual void Awake()
 		{
 			if (instance != null && instance != this) {

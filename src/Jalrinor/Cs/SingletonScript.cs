@@ -8,7 +8,7 @@ namespace Jalrinor.Cs
 	/// </summary>
 	public class SingletonScript<T> : MonoBehaviour where T : MonoBehaviour
 	{
-		private static T instance;
+		protected static T instance;
 
 		public static T GetInstance()
 		{
