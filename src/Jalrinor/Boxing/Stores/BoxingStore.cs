@@ -6,11 +6,19 @@ namespace Jalrinor.Boxing.Stores
 public class BoxingStore : Jalrinor.Cs.Singleton<BoxingStore>
 {
 	/// <summary>
-	/// Asks billing for the item; true when it was paid.
+	/// Asks billing for the item; true when it was paid. The listener, when given, hears which.
 	/// </summary>
-	public bool Purchase (IProps props)
+	public bool Purchase (IProps props, PropsListener listener)
 	{
-		return Billing.Purchase (props.GetProps ().UID);
+		bool paid = Billing.Purchase (props.GetProps ().UID);
+		if (null != listener) {
+			if (paid) {
+				listener.OnBuySuccess ();
+			} else {
+				listener.OnBuyFail ();
+			}
+		}
+		return paid;
 	}
 }
 }

@@ -20,17 +20,12 @@ public class DoubleRewards : IProps
 	}
 
 	/// <summary>
-	/// The listener, when given, hears whether it was bought.
+	/// Bought through the store; the listener, when given, hears whether it was.
 	/// </summary>
 	public void Buy (PropsListener listener, BoxingStore store)
 	{
-		if (store.Purchase (this)) {
+		if (store.Purchase (this, listener)) {
 			BoxingPref.GetInstance ().coefPlayReward = 2f;
-			if (null != listener) {
-				listener.OnBuySuccess ();
-			}
-		} else if (null != listener) {
-			listener.OnBuyFail ();
 		}
 	}
 }

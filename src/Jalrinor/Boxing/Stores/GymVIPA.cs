@@ -20,18 +20,13 @@ public class GymVIPA : IProps
 	}
 
 	/// <summary>
-	/// The listener, when given, hears whether it was bought.
+	/// Bought through the store; the listener, when given, hears whether it was.
 	/// </summary>
 	public void Buy (PropsListener listener, BoxingStore store)
 	{
-		if (store.Purchase (this)) {
+		if (store.Purchase (this, listener)) {
 			BoxingPref.GetInstance ().coefTrainingTimes = 2;
 			BoxingPref.GetInstance ().coefTrainingCost = 0.5f;
-			if (null != listener) {
-				listener.OnBuySuccess ();
-			}
-		} else if (null != listener) {
-			listener.OnBuyFail ();
 		}
 	}
 }
