@@ -10,9 +10,7 @@ public class CareerTests
 {
 	private static Career FreshCareer()
 	{
-		var dir = Path.Combine(Path.GetTempPath(), "career-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		Host.Setup(dir, "CareerTest");
+		var dir = World.Fresh("CareerTest");
 		return BoxingSqlite.GetInstance().GetCareers()[0];
 	}
 
@@ -130,9 +128,7 @@ public class CareerTests
 	private static List<string> RunScene(string level)
 	{
 		var logs = new List<string>();
-		var dir = Path.Combine(Path.GetTempPath(), "career-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		Host.Setup(dir, level);
+		var dir = World.Fresh(level);
 		Application.RegisterLogCallback((text, trace, type) => logs.Add(text));
 		Host.Load(level);
 		return logs;

@@ -9,20 +9,12 @@ using Xunit;
 
 public class DataTests
 {
-	private static string Fresh(string level)
-	{
-		var dir = Path.Combine(Path.GetTempPath(), "data-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		Host.Setup(dir, level);
-		return dir;
-	}
-
 	private static BoxingSqlite Db { get { return BoxingSqlite.GetInstance(); } }
 
 	[Fact]
 	public void FreshDatabaseIsBuiltAndUpdatesSurviveReopening()
 	{
-		var dir = Fresh("BoxingMainMenu");
+		var dir = World.Fresh("BoxingMainMenu");
 		Assert.False(File.Exists(dir + "/boxing.db"));
 		var infos = Db.GetBoxerInfosWithPlayer();
 		Assert.True(File.Exists(dir + "/boxing.db"));
@@ -70,7 +62,7 @@ public class DataTests
 	[Fact]
 	public void SqliteTestSceneRenamesTheBoxersInOneTransaction()
 	{
-		Fresh("SqliteTest");
+		World.Fresh("SqliteTest");
 		int count = Db.SelectAll<Boxer>().Count;
 		Db.CloseConnection();
 		Host.Load("SqliteTest");
@@ -84,7 +76,7 @@ public class DataTests
 	[Fact]
 	public void PrefsKeepTheirKeysAndDefaultsAcrossInstancesAndRestart()
 	{
-		var dir = Fresh("BoxingMainMenu");
+		var dir = World.Fresh("BoxingMainMenu");
 		var pref = new BoxingPref();
 		Assert.Equal(new object[] { 3, 60f, true, false, 0L, 1.0f }, new object[] { pref.roundCount, pref.roundTime, pref.musicOn, pref.energyOn, pref.gymTime, pref.coefPlayReward });
 		pref.roundCount = 5;
@@ -110,7 +102,7 @@ public class DataTests
 	[Fact]
 	public void DecreaseEnergyStampsOnlyWhenLeavingAFullBarAndStopsAtZero()
 	{
-		Fresh("BoxingMainMenu");
+		World.Fresh("BoxingMainMenu");
 		var pref = BoxingPref.GetInstance();
 		long before = GymAdapter.UnixTimeNow();
 		Assert.True(BoxingPref.DecreaseEnergy());
@@ -129,7 +121,7 @@ public class DataTests
 	[Fact]
 	public void InstalledDayCountsFromTheInstallDateAndFailsOnABadOne()
 	{
-		Fresh("BoxingMainMenu");
+		World.Fresh("BoxingMainMenu");
 		Assert.Equal(1, BoxingPref.InstalledDay());
 		PlayerPrefs.SetString("installed_time", DateTime.UtcNow.AddDays(-3).ToString("yyyy-M-d", CultureInfo.InvariantCulture));
 		Assert.Equal(4, BoxingPref.InstalledDay());
@@ -142,7 +134,7 @@ public class DataTests
 	[Fact]
 	public void SceneParamsGetTheDebugDefaultsOnceInBothForms()
 	{
-		Fresh("BoxingMainMenu");
+		World.Fresh("BoxingMainMenu");
 		var playing = (BoxingPlayingSceneParam)BoxingSceneParam.Get("BoxingPlaying");
 		Assert.Same(playing, BoxingSceneParam.Get("BoxingPlaying"));
 		Assert.Equal(SceneType.QuickPlay, playing.sceneType);
@@ -169,7 +161,7 @@ public class DataTests
 	[Fact]
 	public void PrefabsToLoadFollowTheRingAndTheDevice()
 	{
-		Fresh("BoxingMainMenu");
+		World.Fresh("BoxingMainMenu");
 		var ring = Db.GetScenes()[0];
 		var param = new BoxingPlayingSceneParam { sceneType = SceneType.QuickPlay, scene = ring, career = Db.GetCareers()[2] };
 		SystemInfo.systemMemorySize = 4096;

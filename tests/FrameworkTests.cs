@@ -8,7 +8,6 @@ using Jalrinor.Cs;
 using Jalrinor.Scenes;
 using Xunit;
 
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 public class FrameworkTests
 {
@@ -35,15 +34,10 @@ public class FrameworkTests
 		}
 	}
 
-	private static void Setup(string firstLevel)
-	{
-		Host.Setup(Path.Combine(Path.GetTempPath(), "fw-" + Guid.NewGuid().ToString("N")), firstLevel);
-	}
-
 	[Fact]
 	public void CommandQueueRunsEachCommandWhenTheOneBeforeEnds()
 	{
-		Setup("EventTest");
+		World.Fresh("EventTest");
 		var log = new List<string>();
 		var a = new Step { log = log, name = "a" };
 		var b = new Step { log = log, name = "b", endAtOnce = true };
@@ -61,7 +55,7 @@ public class FrameworkTests
 	[Fact]
 	public void EventTestSceneCallsTheListenersOfThePostedTypeInRegistrationOrder()
 	{
-		Setup("EventTest");
+		World.Fresh("EventTest");
 		var lines = new List<string>();
 		Application.RegisterLogCallback((text, stack, type) => { lock (lines) lines.Add(text); });
 		try {
@@ -82,7 +76,7 @@ public class FrameworkTests
 	[Fact]
 	public void ThreadWorkRunsOffTheMainThreadAndComesBackOnItOrIsDroppedWithItsLevel()
 	{
-		Setup("EventTest");
+		World.Fresh("EventTest");
 		Engine.RegisterLevel("Empty", () => {});
 		int main = Thread.CurrentThread.ManagedThreadId, worker = 0, back = 0;
 		YxThreadHandler.GetInstance().Run(() => Thread.CurrentThread.ManagedThreadId, id => {
@@ -110,7 +104,7 @@ public class FrameworkTests
 	[Fact]
 	public void LoadLevelAsyncGoesThroughTheLoadingLevelKeepsTheParamsAndPutsInTheirPrefabs()
 	{
-		Setup("EventTest");
+		World.Fresh("EventTest");
 		var built = new List<string>();
 		Engine.RegisterLevel("Loading", () => built.Add("Loading"));
 		Engine.RegisterLevel("Target", () => {
@@ -135,7 +129,7 @@ public class FrameworkTests
 	[Fact]
 	public void OneOfEachDontDestroySingletonSurvivesSecondCopiesAndRestart()
 	{
-		Setup("DontDestroyTest");
+		World.Fresh("DontDestroyTest");
 		// A level that carries its own copies, as a reloaded scene would.
 		Engine.RegisterLevel("Copies", () => {
 			Host.Make<SingletonTest>("SingletonTest", null);

@@ -12,9 +12,7 @@ public class MiscTests
 
 	private void Open(string level)
 	{
-		var dir = Path.Combine(Path.GetTempPath(), "misc-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		Host.Setup(dir, level);
+		var dir = World.Fresh(level);
 		Application.RegisterLogCallback((text, stack, type) => log.Add(text));
 		Host.Load(level);
 	}

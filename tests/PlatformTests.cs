@@ -10,8 +10,7 @@ public class PlatformTests
 {
 	private static string Fresh(string level)
 	{
-		var dir = Path.Combine(Path.GetTempPath(), "platform-" + Guid.NewGuid().ToString("N"));
-		Host.Setup(dir, level);
+		var dir = World.Fresh(level);
 		Host.Load(level);
 		return dir;
 	}

@@ -16,8 +16,7 @@ public class PlayingTests
 	// The playing level over a new database: a quick play of Player against Opponent, who pays 150 coins.
 	private void Open()
 	{
-		var dir = Path.Combine(Path.GetTempPath(), "playing-" + Guid.NewGuid().ToString("N"));
-		Host.Setup(dir, "BoxingPlaying");
+		var dir = World.Fresh("BoxingPlaying");
 		var param = (BoxingPlayingSceneParam)BoxingSceneParam.GetDebug("BoxingPlaying");
 		param.player2Info.boxer.AwardCoins = 150;
 		Jalrinor.Scenes.SceneManager.GetInstance().SetSceneParams("BoxingPlaying", param);

@@ -8,13 +8,6 @@ using Xunit;
 
 public class ScreenTests
 {
-	private static void Open(string level)
-	{
-		var dir = Path.Combine(Path.GetTempPath(), "screens-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		Host.Setup(dir, level);
-	}
-
 	private static void OpenSelectBoxer(SceneType type)
 	{
 		((BoxingSelectBoxerParam)BoxingSceneParam.Get("BoxingSelectBoxer")).sceneType = type;
@@ -28,7 +21,7 @@ public class ScreenTests
 	[Fact]
 	public void EachLevelOpensOnItsFirstScreen()
 	{
-		Open("BoxingSelectBoxer");
+		World.Fresh("BoxingSelectBoxer");
 		var cases = new[] {
 			Tuple.Create(SceneType.QuickPlay, BoxingUIEpic.CharacterName.SelectScene, "selectringpanel"),
 			Tuple.Create(SceneType.Career, BoxingUIEpic.CharacterName.SelectBoxerCareer, "namepanel01"),
@@ -50,7 +43,7 @@ public class ScreenTests
 	[Fact]
 	public void QuickPlayGoesBackToRingChoiceFromWhereverItCameFrom()
 	{
-		Open("BoxingSelectBoxer");
+		World.Fresh("BoxingSelectBoxer");
 		OpenSelectBoxer(SceneType.FinalStats);
 		Epic.Usurp(BoxingUIEpic.CharacterName.SelectBoxerQuickPlay);
 		Host.Run(0.5f);
@@ -72,7 +65,7 @@ public class ScreenTests
 	[Fact]
 	public void ShopAndCurrenciesReturnPastEachOther()
 	{
-		Open("BoxingSelectBoxer");
+		World.Fresh("BoxingSelectBoxer");
 		OpenSelectBoxer(SceneType.QuickPlay);
 		string shop = BoxingUIEpic.CharacterName.Shop, coins = BoxingUIEpic.CharacterName.CurrencyCoins, bucks = BoxingUIEpic.CharacterName.CurrencyBucks;
 		Epic.Usurp(shop);
@@ -117,7 +110,7 @@ public class ScreenTests
 	[Fact]
 	public void DialogsStayOverTheScreenAndRetiringWhatIsNotShownDoesNothing()
 	{
-		Open("BoxingSelectBoxer");
+		World.Fresh("BoxingSelectBoxer");
 		OpenSelectBoxer(SceneType.RankedList);
 		var rank = Epic.Current;
 		var reward = new Remaining { UID = "Bucks", Count = 3 };
@@ -149,7 +142,7 @@ public class ScreenTests
 	[Fact]
 	public void UICommandsEndOnTimeAndTellTheirEnd()
 	{
-		Open("BoxingSelectBoxer");
+		World.Fresh("BoxingSelectBoxer");
 		Host.Load("BoxingSelectBoxer");
 		var black = Host.Find("black");
 		Assert.False(black.activeSelf);
@@ -173,7 +166,7 @@ public class ScreenTests
 	[Fact]
 	public void EveryScreenNameHasItsScreen()
 	{
-		Open("BoxingSelectBoxer");
+		World.Fresh("BoxingSelectBoxer");
 		Host.Load("BoxingSelectBoxer");
 		// BoxerChoose is only a name the profile compares with; nothing opens it.
 		var names = typeof(BoxingUIEpic.CharacterName).GetFields().Select(f => (string)f.GetValue(null)).Where(n => n != BoxingUIEpic.CharacterName.BoxerChoose).ToList();

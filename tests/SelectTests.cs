@@ -7,16 +7,9 @@ using Xunit;
 
 public class SelectTests
 {
-	private static void Fresh(string level)
-	{
-		var dir = Path.Combine(Path.GetTempPath(), "select-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		Host.Setup(dir, level);
-	}
-
 	private static BoxingSelectBoxerParam Start(SceneType type)
 	{
-		Fresh("BoxingSelectBoxer");
+		World.Fresh("BoxingSelectBoxer");
 		var param = (BoxingSelectBoxerParam)BoxingSceneParam.Get("BoxingSelectBoxer");
 		param.sceneType = type;
 		Host.Load("BoxingSelectBoxer");
@@ -142,7 +135,7 @@ public class SelectTests
 	[Fact]
 	public void CareerStartStopsOnALockedCareerUntilUnlocked()
 	{
-		Fresh("BoxingMainMenu");
+		World.Fresh("BoxingMainMenu");
 		Host.Load("BoxingMainMenu");
 		C<AbsUIGallery>("career_uigallery").Next();
 		var before = SceneManager.GetInstance().GetSceneParams("BoxingSelectBoxer");
