@@ -6,17 +6,23 @@ using UnityEngine;
 /// </summary>
 public class UIRankListAdapter : MonoBehaviour
 {
-	public CareerManager careerManager;
 	public List<CareerManager.StatInfo> Items;
 	
+	private CareerManager manager;
+	
 	/// <summary>
-	/// Starts on the career the level was opened for.
+	/// The career shown: until one is given, the career the level was opened for.
 	/// </summary>
-	void Awake ()
-	{
-		BoxingSelectBoxerParam param = BoxingSceneParam.Get("BoxingSelectBoxer") as BoxingSelectBoxerParam;
-		if (null != param && null != param.career) {
-			careerManager = new CareerManager(param.career);
+	public CareerManager careerManager {
+		get {
+			if (null == manager) {
+				BoxingSelectBoxerParam param = BoxingSceneParam.Get("BoxingSelectBoxer") as BoxingSelectBoxerParam;
+				manager = new CareerManager(param.career);
+			}
+			return manager;
+		}
+		set {
+			manager = value;
 		}
 	}
 	

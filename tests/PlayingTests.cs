@@ -75,6 +75,57 @@ public class PlayingTests
 		Assert.Empty(Engine.Errors);
 	}
 
+	private static int Bucks() { return BoxingSqlite.GetInstance().SelectAll<Remaining>().First(r => r.UID == "Bucks").Count; }
+
+	private static void KnockoutAndNext()
+	{
+		GameEvent.Post(GameEvent.GameEventType.GameOver, 1);
+		Host.Run(10);
+		Host.Click("btn100");
+		Host.Run(2);
+	}
+
+	[Fact]
+	public void ScoreboardNextGoesOnAsTheModeAsks()
+	{
+		// Quick play: the final stats of the same two boxers.
+		Open();
+		KnockoutAndNext();
+		var selectParam = (BoxingSelectBoxerParam)BoxingSceneParam.Get("BoxingSelectBoxer");
+		Assert.Equal(SceneType.FinalStats, selectParam.sceneType);
+		Assert.Equal("Opponent", selectParam.player2Info.Name);
+		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerFinalStats, BoxingUIEpic.GetInstance().Current.Name);
+
+		// Career: the final of the first career won by a knockout.
+		World.Fresh("BoxingPlaying");
+		var db = BoxingSqlite.GetInstance();
+		var manager = new CareerManager(db.GetCareers()[0]);
+		while (!manager.IsMatchDone()) {
+			manager.Fight(0, manager.NextOpponentIndex(), 1, 0, 0);
+			manager.LoopForPlayer(true);
+		}
+		manager.FightFinals(0, manager.NextOpponentIndex(), true, 0, 0);
+		db.Update(manager);
+		var param = (BoxingPlayingSceneParam)BoxingSceneParam.Get("BoxingPlaying");
+		param.sceneType = SceneType.Career;
+		param.career = db.GetCareers()[0];
+		param.player1Info = db.GetPlayerInfo();
+		param.player2Info = manager.NextOpponent();
+		int bucks = Bucks();
+		Host.Load("BoxingPlaying");
+		KnockoutAndNext();
+		var careers = db.GetCareers();
+		Assert.Equal("Win", careers[0].State);
+		Assert.Equal(1, new CareerManager(careers[0]).PlayerRank());
+		Assert.True(new CareerManager(careers[0]).IsAllDone());
+		Assert.Equal("Available", careers[1].State);
+		Assert.False(db.GetScene(careers[1].Scene).Locked);
+		Assert.False(db.GetBoxer(careers[1].Boxers.Split(',')[0]).Locked);
+		Assert.Equal(bucks + 50, Bucks());
+		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerRank, BoxingUIEpic.GetInstance().Current.Name);
+		Assert.Empty(Engine.Errors);
+	}
+
 	[Fact]
 	public void CardsDecideALossAndADraw()
 	{

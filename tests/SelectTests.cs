@@ -33,6 +33,17 @@ public class SelectTests
 		return Host.Find(name).GetComponent<T>();
 	}
 
+	private static void PlayThrough(CareerManager m, bool win)
+	{
+		while (!m.IsMatchDone()) {
+			m.Fight(0, m.NextOpponentIndex(), win ? 1 : 2, 0, 0);
+			m.LoopForPlayer(win);
+		}
+		while (!m.IsAllDone()) {
+			m.FightFinals(0, m.NextOpponentIndex(), win, 0, 0);
+		}
+	}
+
 	private static bool On(string name)
 	{
 		return Host.Find(name).activeSelf;
@@ -181,11 +192,20 @@ public class SelectTests
 		Start(SceneType.RankedList);
 		int n = BoxingSqlite.GetInstance().GetCareers()[0].Boxers.Split(',').Length + 1;
 		Assert.Equal(n, C<UIRankListAdapter>("Ranks").Items.Count);
-
-		Start(SceneType.Career);
-		Open(BoxingUIEpic.CharacterName.SelectBoxerRank);
 		Run(new SelectBoxerRankNext());
 		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerCareer, BoxingUIEpic.GetInstance().Current.Name);
+
+		// A career finished below rank 1 starts again; won, the next one opens, made available.
+		var careerList = C<UIRankListAdapter>("Career");
+		PlayThrough(careerList.careerManager, false);
+		Run(new SelectBoxerRankNext());
+		Assert.Equal("Career_1", careerList.careerManager.career.UID);
+		Assert.Equal(0, careerList.careerManager.GetStatInfos().Sum(i => i.wins + i.losses + i.draws));
+		PlayThrough(careerList.careerManager, true);
+		Run(new SelectBoxerRankNext());
+		Assert.Equal("Career_2", careerList.careerManager.career.UID);
+		Assert.Equal("Available", careerList.careerManager.career.State);
+		Assert.Same(careerList.careerManager, C<UIRankListAdapter>("Ranks").careerManager);
 
 		// The reward list pays by rank; a rank past its end pays nothing.
 		var m = C<UIRankListAdapter>("Career").careerManager;
