@@ -103,6 +103,33 @@ public class MiscTests
 		Assert.Equal(4f, Host.Find("GalleryTest").GetComponent<UIStretch>().relativeSize.x);
 		Host.Load("WalkTest");
 		Assert.True(Host.Find("WalkTest").animation.IsPlaying("walk_front"));
+
+		// RandomAnimationTest picks a clip at 2 s; CharacterTest and PhysicsTest move; ColliderTest pushes once.
+		Host.Load("RandomAnimationTest");
+		Host.Run(2);
+		Assert.True(Host.Find("RandomAnimationTest").animation.isPlaying);
+		Host.Load("CharacterTest");
+		Assert.True(Host.Find("CharacterTest").transform.position.z < -0.2f);
+		Host.Load("PhysicsTest");
+		Assert.Equal(new Vector3(10, 0, 0), Host.Find("PhysicsTest").rigidbody.velocity);
+		Assert.True(Host.Find("PhysicsTest").transform.position.x > 4);
+		Host.Load("ColliderTest");
+		var pusher = Host.Find("ColliderTest").GetComponent<ColliderTest>();
+		pusher.add = true;
+		Host.Run(0.5f);
+		Assert.False(pusher.add);
+		Assert.Equal(new Vector3(0, 0, 2), pusher.target.velocity);
+
+		// MathTest, ResTest, ComponentTest, DragTest.
+		Host.Load("MathTest");
+		Assert.Contains("3", log);
+		Host.Load("ResTest");
+		Assert.Equal("Body_03", Host.Find("Body").renderer.material.mainTexture.name);
+		Host.Load("ComponentTest");
+		Assert.NotNull(Host.Find("ComponentTest").GetComponent<ComponentTest>().mUIPanel);
+		Host.Load("DragTest");
+		Host.Find("DragTest").SendMessage("OnDrag", new Vector2(1, 2));
+		Assert.Contains("OnDrag:(1.0, 2.0)", log);
 		Assert.Empty(Engine.Errors);
 	}
 
