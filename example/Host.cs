@@ -123,8 +123,42 @@ public static class Host
 			var sprite = go.GetComponent<UISprite>();
 			if (label != null && label.enabled && label.text.Length > 0) return go.name + ": " + label.text;
 			if (sprite != null && sprite.enabled && sprite.spriteName.Length > 0) return go.name + ": [" + sprite.spriteName + "]";
-			return go.name.EndsWith("panel") ? go.name : null;
+			return go.name.Contains("panel") ? go.name : null;
 		}).Where(line => line != null);
 		return "[" + Application.loadedLevelName + "] " + string.Join(" | ", lines.ToArray());
+	}
+
+	/// <summary>
+	/// One object: shown or not, where it stands and under what, its velocity, the clip it plays, its texture
+	/// and mesh, the boxer it holds.
+	/// </summary>
+	public static string Describe(string name)
+	{
+		var go = Find(name);
+		if (go == null) return name + ": none";
+		var text = name + ": " + (go.activeInHierarchy ? "on" : "off") + " at " + go.transform.position;
+		if (go.transform.parent != null) text += " under " + go.transform.parent.name;
+		if (go.animation != null) {
+			foreach (AnimationState state in go.animation) {
+				if (go.animation.IsPlaying(state.name)) text += ", playing " + state.name;
+			}
+		}
+		if (go.rigidbody != null) text += ", velocity " + go.rigidbody.velocity;
+		if (go.renderer != null && go.renderer.sharedMaterial.mainTexture != null) {
+			var texture = go.renderer.sharedMaterial.mainTexture;
+			text += ", texture " + texture.name + " " + texture.width + "x" + texture.height;
+		}
+		var filter = go.GetComponent<MeshFilter>();
+		var skin = go.GetComponent<SkinnedMeshRenderer>();
+		var mesh = filter != null ? filter.sharedMesh : skin != null ? skin.sharedMesh : null;
+		if (mesh != null) {
+			text += ", vertices " + string.Join(" ", mesh.vertices.Select(v => v.ToString()).ToArray());
+			text += ", uv " + string.Join(" ", mesh.uv.Select(v => v.ToString()).ToArray());
+		}
+		var boxer = go.GetComponent<InitializerBoxer>();
+		if (boxer != null && boxer.boxerInfo != null) text += ", boxer " + boxer.boxerInfo.boxer.Name;
+		var controller = go.GetComponent<BoxerController>();
+		if (controller != null && controller.Opponent != null) text += ", against " + controller.Opponent.name;
+		return text;
 	}
 }

@@ -6,11 +6,14 @@ using UnityEngine;
 /// <summary>
 /// Starts the game on a level and takes typed steps, from the command line or, without any, from standard input:
 ///   param LEVEL FIELD VALUE   set a field of a level's params (before the level loads)
+///   set OBJECT COMPONENT FIELD VALUE   set a field of a component, as the editor's inspector does
 ///   run COMMAND [ARGS]        run a command through Commander (arguments: true/false, numbers, text)
 ///   open|back|assist SCREEN   open a screen, leave it, or open it as a dialog
 ///   tap OBJECT | click BUTTON | gui TEXT   a tap, a click on a UI button, a press of a GUI button
+///   drag OBJECT DX            a sideways drag (DX < 0 to the left)
 ///   event TYPE [PLAYER]       post a GameEvent;  platform MESSAGE   a message from the native side
-///   wait SECONDS | load LEVEL | show
+///   video KEY                 an ad video asked for under a reward key (coins, bucks, energy) and watched to its end
+///   wait SECONDS | load LEVEL | show [OBJECT]   (an object: where it stands, its clip, texture, mesh, boxer)
 /// The data (boxing.db, preferences) lives in ./Data, or in the folder named by BOXING_DATA.
 /// </summary>
 public static class Program

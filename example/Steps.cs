@@ -15,6 +15,11 @@ public static class Steps
 			var field = param.GetType().GetField(words[2]);
 			field.SetValue(param, Value(field.FieldType, words[3]));
 			return;
+		case "set":
+			var component = Host.Find(words[1]).GetComponent(typeof(BoxingPref).Assembly.GetType(words[2]));
+			var member = component.GetType().GetField(words[3]);
+			member.SetValue(component, Value(member.FieldType, words[4]));
+			break;
 		case "run":
 			var type = typeof(BoxingPref).Assembly.GetType(words[1]);
 			var args = words.Skip(2).Select(Parse).ToArray();
@@ -25,6 +30,7 @@ public static class Steps
 		case "assist": BoxingUIEpic.GetInstance().Assist(words[1]); break;
 		case "tap": Host.Tap(words[1]); break;
 		case "click": Host.Click(words[1]); break;
+		case "drag": Host.Find(words[1]).SendMessage("OnDrag", new Vector2(float.Parse(words[2]), 0)); break;
 		case "gui": GUI.Press(string.Join(" ", words.Skip(1).ToArray())); break;
 		case "event":
 			var eventType = (GameEvent.GameEventType)Enum.Parse(typeof(GameEvent.GameEventType), words[1]);
@@ -33,9 +39,15 @@ public static class Steps
 		case "platform":
 			foreach (UnityHandler handler in Resources.FindObjectsOfTypeAll(typeof(UnityHandler))) handler.Receive(words[1]);
 			break;
+		case "video":
+			BoxingVideoAds.GetInstance().ShowVideo(words[1]);
+			AdVedioCallBack.Instance.Complete();
+			break;
 		case "wait": Host.Run(float.Parse(words[1])); return;
 		case "load": Host.Load(words[1]); return;
-		case "show": return;
+		case "show":
+			if (words.Length > 1) Console.WriteLine(Host.Describe(words[1]));
+			return;
 		default: throw new ArgumentException("unknown step: " + words[0]);
 		}
 		Host.Run(1f);

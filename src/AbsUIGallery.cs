@@ -39,4 +39,16 @@ public abstract class AbsUIGallery : MonoBehaviour
 		}
 		label.text = ItemName(currentIndex);
 	}
+	
+	/// <summary>
+	/// NGUI sends the drag with its delta: to the left brings the next item in front, to the right the one before.
+	/// </summary>
+	void OnDrag (Vector2 delta)
+	{
+		if (delta.x < 0) {
+			Next();
+		} else if (delta.x > 0) {
+			Last();
+		}
+	}
 }

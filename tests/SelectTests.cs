@@ -76,8 +76,8 @@ public class SelectTests
 		Assert.Equal(0, gallery.currentIndex);
 		Assert.Equal(scene.GetItem(0).Name, C<UILabel>("ringname").text);
 
-		// Ring 2 is locked: the dialog opens, the ring choice comes back, nothing is stored.
-		gallery.Next();
+		// Ring 2, dragged in from the right, is locked: the dialog opens, the ring choice comes back, nothing is stored.
+		Host.Find("scene_uigallery").SendMessage("OnDrag", new Vector2(-30, 0));
 		Assert.True(scene.GetItem(1).Locked);
 		Open(BoxingUIEpic.CharacterName.SelectBoxerQuickPlay);
 		Assert.True(On("ringlockedpanel"));
@@ -148,7 +148,7 @@ public class SelectTests
 	{
 		World.Fresh("BoxingMainMenu");
 		Host.Load("BoxingMainMenu");
-		C<AbsUIGallery>("career_uigallery").Next();
+		Host.Find("career_uigallery").SendMessage("OnDrag", new Vector2(-30, 0));
 		var before = SceneManager.GetInstance().GetSceneParams("BoxingSelectBoxer");
 		Run(new CareerPlay());
 		Assert.True(On("careerlockedpanel"));

@@ -30,16 +30,17 @@ public static class SelectBoxerLevel
 		// The boxer choice: each corner's selector and stats, its arrows and lock icon.
 		var boxerCamera = Host.Make("UI_SelecBoxer_Camera", null, typeof(Camera));
 		var boxerPanel = Host.Make("selectboxerpanel", boxerCamera, typeof(UIPanel));
-		var namePanel1 = Host.Make("namepanel01", boxerCamera, typeof(UIPanel));
-		var namePanel2 = Host.Make("namepanel02", boxerCamera, typeof(UIPanel));
+		var namePanel1 = Host.Make("namepanel01", boxerPanel, typeof(UIPanel));
+		var namePanel2 = Host.Make("namepanel02", boxerPanel, typeof(UIPanel));
 		Corner("UIPlayer1", boxerPanel, namePanel1);
 		Corner("UIPlayer2", boxerPanel, namePanel2);
 		for (int i = 1; i <= 8; i++) {
 			var arrows = Host.Make("arrows0" + i, boxerPanel, typeof(UISprite), typeof(BoxCollider));
 			if (i == 3 || i == 4 || i == 7 || i == 8) Host.Make("inv_arrows0" + i, arrows, typeof(UISprite), typeof(BoxCollider));
 		}
+		// The lock icons lie outside the panel: every screen hides them itself.
 		foreach (var name in new[] { "lock01", "lock02" }) {
-			var lockIcon = Host.Make<UISprite>(name, boxerPanel);
+			var lockIcon = Host.Make<UISprite>(name, boxerCamera);
 			lockIcon.spriteName = "lock";
 			lockIcon.gameObject.SetActive(false);
 		}

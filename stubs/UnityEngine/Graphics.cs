@@ -139,10 +139,12 @@ namespace UnityEngine
 		public float speed = 1f;
 	}
 
-	public class Animation : Behaviour
+	public class Animation : Behaviour, System.Collections.IEnumerable
 	{
 		private readonly List<AnimationState> states = new List<AnimationState>();
 		private string playing;
+
+		public System.Collections.IEnumerator GetEnumerator() { return states.GetEnumerator(); }
 
 		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
 		public void AddClip(string name) { if (this[name] == null) states.Add(new AnimationState { name = name }); }
