@@ -7,6 +7,8 @@ using UnityEngine;
 /// Starts the game on a level and takes typed steps, from the command line or, without any, from standard input:
 ///   param LEVEL FIELD VALUE   set a field of a level's params (before the level loads)
 ///   set OBJECT COMPONENT FIELD VALUE   set a field of a component, as the editor's inspector does
+///   pref NAME [VALUE]         print a preference, after setting it when a value is given,
+///                             or the result of BoxingPref's DecreaseEnergy or InstalledDay
 ///   run COMMAND [ARGS]        run a command through Commander (arguments: true/false, numbers, text)
 ///   open|back|assist SCREEN   open a screen, leave it, or open it as a dialog
 ///   tap OBJECT | click BUTTON | gui TEXT   a tap, a click on a UI button, a press of a GUI button

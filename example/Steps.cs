@@ -20,6 +20,15 @@ public static class Steps
 			var member = component.GetType().GetField(words[3]);
 			member.SetValue(component, Value(member.FieldType, words[4]));
 			break;
+		case "pref":
+			var property = typeof(BoxingPref).GetProperty(words[1]);
+			if (property == null) {
+				Console.WriteLine(words[1] + "() = " + typeof(BoxingPref).GetMethod(words[1]).Invoke(null, null));
+				return;
+			}
+			if (words.Length > 2) property.GetSetMethod().Invoke(BoxingPref.GetInstance(), new[] { Value(property.PropertyType, words[2]) });
+			Console.WriteLine(words[1] + " = " + property.GetGetMethod().Invoke(BoxingPref.GetInstance(), null));
+			return;
 		case "run":
 			var type = typeof(BoxingPref).Assembly.GetType(words[1]);
 			var args = words.Skip(2).Select(Parse).ToArray();
