@@ -10,16 +10,8 @@ public static class Steps
 	public static void Take(string[] words)
 	{
 		switch (words[0]) {
-		case "param":
-			var param = BoxingSceneParam.Get(words[1]);
-			var field = param.GetType().GetField(words[2]);
-			field.SetValue(param, Value(field.FieldType, words[3]));
-			return;
-		case "set":
-			var component = Host.Find(words[1]).GetComponent(typeof(BoxingPref).Assembly.GetType(words[2]));
-			var member = component.GetType().GetField(words[3]);
-			member.SetValue(component, Value(member.FieldType, words[4]));
-			break;
+		case "param": SetField(BoxingSceneParam.Get(words[1]), words[2], words[3]); return;
+		case "set": SetField(Host.Find(words[1]).GetComponent(typeof(BoxingPref).Assembly.GetType(words[2])), words[3], words[4]); break;
 		case "pref":
 			var property = typeof(BoxingPref).GetProperty(words[1]);
 			if (property == null) {
@@ -71,6 +63,12 @@ public static class Steps
 		if (int.TryParse(word, out i)) return i;
 		if (float.TryParse(word, out f)) return f;
 		return word;
+	}
+
+	private static void SetField(object target, string name, string word)
+	{
+		var field = target.GetType().GetField(name);
+		field.SetValue(target, Value(field.FieldType, word));
 	}
 
 	private static object Value(Type type, string word)
