@@ -34,8 +34,8 @@ public static class Host
 	}
 
 	/// <summary>
-	/// Starts the program afresh on the data in dataPath: no objects, no singletons, every level registered
-	/// with firstLevel as level 0.
+	/// Starts the program afresh on the data in dataPath: no objects, no singletons, the database in place,
+	/// every level registered with firstLevel as level 0.
 	/// </summary>
 	public static void Setup(string dataPath, string firstLevel)
 	{
@@ -48,6 +48,8 @@ public static class Host
 				if (!field.IsInitOnly && !field.IsLiteral && !type.ContainsGenericParameters && (field.FieldType == type || IsSingletonField(type, field)))
 					field.SetValue(null, null);
 		Application.dataPath = dataPath;
+		// An installed game has its database before any level opens its file.
+		BoxingSqlite.GetInstance().OpenConnection();
 		GameLevel("BoxingMainMenu", MainMenuLevel.Build);
 		GameLevel("BoxingLoading", LoadingLevel.Build);
 		GameLevel("BoxingSelectBoxer", SelectBoxerLevel.Build);
@@ -130,7 +132,7 @@ public static class Host
 
 	/// <summary>
 	/// One object: shown or not, where it stands and under what, its velocity, the clip it plays, its texture
-	/// and mesh, the boxer it holds.
+	/// and mesh, its label's text and colour, the boxer it holds.
 	/// </summary>
 	public static string Describe(string name)
 	{
@@ -155,6 +157,8 @@ public static class Host
 			text += ", vertices " + string.Join(" ", mesh.vertices.Select(v => v.ToString()).ToArray());
 			text += ", uv " + string.Join(" ", mesh.uv.Select(v => v.ToString()).ToArray());
 		}
+		var label = go.GetComponent<UILabel>();
+		if (label != null) text += ", " + label.text + " in " + label.color;
 		var boxer = go.GetComponent<InitializerBoxer>();
 		if (boxer != null && boxer.boxerInfo != null) text += ", boxer " + boxer.boxerInfo.boxer.Name;
 		var controller = go.GetComponent<BoxerController>();

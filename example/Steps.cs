@@ -44,6 +44,21 @@ public static class Steps
 			BoxingVideoAds.GetInstance().ShowVideo(words[1]);
 			AdVedioCallBack.Instance.Complete();
 			break;
+		case "icon":
+			Adunion4Unity.Instance.TouchVideoIcon();
+			Host.Run(0.1f);
+			AdVedioCallBack.Instance.Complete();
+			break;
+		case "round":
+			var rounds = RoundManager.GetInstance();
+			var stats = new RoundStats(rounds.FinalStats.playerInfos[0], rounds.FinalStats.playerInfos[1]);
+			for (int i = 0; i < 2; i++) {
+				stats.playerStats[i].thrown = int.Parse(words[1 + 2 * i]);
+				stats.playerStats[i].landed = int.Parse(words[2 + 2 * i]);
+			}
+			rounds.RoundOver(stats, words.Length > 5 ? (RoundStats.Result)Enum.Parse(typeof(RoundStats.Result), words[5]) : RoundStats.Result.NONE);
+			return;
+		case "device": SystemInfo.systemMemorySize = words[1] == "low" ? 512 : 2048; return;
 		case "wait": Host.Run(float.Parse(words[1])); return;
 		case "load": Host.Load(words[1]); return;
 		case "show":

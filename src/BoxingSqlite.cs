@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Jalrinor.Datas.Sqlites.YxSqlite;
@@ -8,7 +7,7 @@ using Jalrinor.Excel.Json;
 
 /// <summary>
 /// The game's database, Application.dataPath + "/boxing.db", built from Resources "Sql/boxing" when
-/// the file is absent. Tables are named as the row classes. Every call holds the lock, since worker
+/// the file has no tables. Tables are named as the row classes. Every call holds the lock, since worker
 /// threads use it as well as the main thread; CloseConnection closes the file and the next call
 /// opens it again.
 /// </summary>
@@ -34,11 +33,9 @@ public class BoxingSqlite
 	private YxSqliteDatabase Database ()
 	{
 		if (null == database) {
-			string path = Application.dataPath + "/boxing.db";
-			bool exists = File.Exists (path);
 			database = new YxSqliteDatabase ();
-			database.Open (path);
-			if (!exists) {
+			database.Open (Application.dataPath + "/boxing.db");
+			if ((long)database.ExecuteQuery ("SELECT COUNT(*) FROM sqlite_master WHERE type = 'table'").Rows [0] [0] == 0) {
 				TextAsset sql = (TextAsset)Resources.Load ("Sql/boxing");
 				database.ExecuteNonQuery (sql.text);
 			}
@@ -170,6 +167,16 @@ public class BoxingSqlite
 	public void IncreaseBucks (int count)
 	{
 		Increase ("Bucks", count);
+	}
+
+	/// <summary>
+	/// Opens the file, building the database when its tables are missing.
+	/// </summary>
+	public void OpenConnection ()
+	{
+		lock (dbLock) {
+			Database ();
+		}
 	}
 
 	public void CloseConnection ()

@@ -78,6 +78,8 @@ public class BoxingUIEpic : AbsUIEpic
 				Usurp(CharacterName.SelectBoxerFinalStats);
 				break;
 			case SceneType.RankedList:
+				// Once the standings are open, the level goes on with the same career.
+				param.sceneType = SceneType.Career;
 				Usurp(CharacterName.SelectBoxerRank);
 				break;
 			}

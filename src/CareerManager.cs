@@ -95,7 +95,7 @@ public class CareerManager
 
 	/// <summary>
 	/// Records a league match; result is 1 win, 2 loss, 3 draw for player, ko1 and ko2 the KOs
-	/// each side scored.
+	/// each side scored. The player's last league match has the others play what they have left.
 	/// </summary>
 	public void Fight (int player, int opponent, int result, int ko1, int ko2)
 	{
@@ -106,6 +106,9 @@ public class CareerManager
 		}
 		kos [player] += ko1;
 		kos [opponent] += ko2;
+		if (player == PlayerIndex () && Played (player) == boxers.Count - 1) {
+			LoopForPlayer (result == 1);
+		}
 		Save ();
 	}
 

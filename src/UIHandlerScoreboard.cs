@@ -505,9 +505,9 @@ public class UIHandlerScoreboard : UIHandler
 		return score;
 	}
 
-	private Color red;
-	private Color green;
-	private Color grey;
+	private Color red = Color.red;
+	private Color green = Color.green;
+	private Color grey = Color.grey;
 	
 	/// <summary>
 	/// The higher score is shown green and the lower red. A 0 to 0 tie is grey, and any other tie

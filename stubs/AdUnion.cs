@@ -1,5 +1,5 @@
-// Stand-in for the video-ad SDK: it shows no video; a video ends only when its caller (a test, the host)
-// calls AdVedioCallBack.Instance.Complete().
+// Stand-in for the video-ad SDK: it shows no video and no icon; its icon is touched only when its caller
+// (a test, the host) says so, and a video ends only when its caller calls AdVedioCallBack.Instance.Complete().
 using System;
 using UnityEngine;
 
@@ -13,8 +13,23 @@ public class Adunion4Unity
 	public static int adFlag;
 
 	public void ShowVideoAd(string id) { Debug.Log("Ad: ShowVideoAd " + id); }
-	public void HiddenVideoIcon() {}
-	public bool CheckInVideoIconArea() { return false; }
+	private bool touched;
+
+	/// <summary>
+	/// The player touches the video icon; the caller (a test, the host) stands in for the touch.
+	/// </summary>
+	public void TouchVideoIcon() { touched = true; }
+	public void HiddenVideoIcon() { touched = false; }
+
+	/// <summary>
+	/// Whether the icon was touched since the last answer, and not hidden since.
+	/// </summary>
+	public bool CheckInVideoIconArea()
+	{
+		bool answer = touched;
+		touched = false;
+		return answer;
+	}
 	public void ShowVideoRewardDlg() { Debug.Log("Ad: reward dialog " + adFlag); }
 	public void ShowVideoRewardDlg(int count) { Debug.Log("Ad: reward dialog " + count); }
 }

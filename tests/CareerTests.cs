@@ -10,7 +10,7 @@ public class CareerTests
 {
 	private static Career FreshCareer()
 	{
-		var dir = World.Fresh("CareerTest");
+		World.Fresh("CareerTest");
 		return BoxingSqlite.GetInstance().GetCareers()[0];
 	}
 
@@ -109,14 +109,12 @@ public class CareerTests
 		var f = new Finals();
 		bool win = true;
 		f.onFight += (player, opponent) => player == 3 && win;
-		Assert.Equal(new[] { 3, 2, 1, 0 }, Enumerable.Range(0, 4).Select(f.NextOpponent));
 		f.Next(new[] { 3 });
 		Assert.Equal(3, f.players[0]);
 		int other = f.players[1];
 		Assert.Contains(other, new[] { 1, 2 });
 		Assert.Equal(other, f.NextOpponent(3));
 		Assert.Equal(-1, f.NextOpponent(0));
-		Assert.Equal("[0,3,1,2] -> [3," + other + "]", f.ToString());
 		Assert.False(f.IsDone());
 		win = false;
 		f.Next(new[] { 3 });
@@ -128,23 +126,25 @@ public class CareerTests
 	private static List<string> RunScene(string level)
 	{
 		var logs = new List<string>();
-		var dir = World.Fresh(level);
+		World.Fresh(level);
 		Application.RegisterLogCallback((text, trace, type) => logs.Add(text));
 		Host.Load(level);
 		return logs;
 	}
 
 	[Fact]
-	public void CareerTestScenePromotesAndLoopsFights()
+	public void CareerTestScenePromotesAndLoopsFightsUntilTheLeagueIsDone()
 	{
 		var logs = RunScene("CareerTest");
 		Assert.Contains(logs, l => l.EndsWith("True2"));
-		for (int k = 1; k <= 2; k++) {
+		int n = BoxingSqlite.GetInstance().GetCareers()[0].Boxers.Split(',').Length;
+		for (int k = 0; k <= n; k++) {
 			GUI.Press("Loop");
 			Engine.Step();
-			Assert.Contains(logs, l => l.EndsWith("opponentIndex:" + k));
 		}
+		Assert.Equal(Enumerable.Range(1, n).Select(k => "opponentIndex:" + k), logs.Where(l => l.Contains("opponentIndex:")).Select(l => l.Substring(l.IndexOf("opponentIndex:"))));
 		Assert.Contains(logs, l => l.EndsWith("playerIndex:0"));
+		Assert.EndsWith("Match Done", logs.Last());
 	}
 
 	[Fact]

@@ -12,7 +12,7 @@ public class MiscTests
 
 	private void Open(string level)
 	{
-		var dir = World.Fresh(level);
+		World.Fresh(level);
 		Application.RegisterLogCallback((text, stack, type) => log.Add(text));
 		Host.Load(level);
 	}

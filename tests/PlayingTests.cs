@@ -16,7 +16,7 @@ public class PlayingTests
 	// The playing level over a new database: a quick play of Player against Opponent, who pays 150 coins.
 	private void Open()
 	{
-		var dir = World.Fresh("BoxingPlaying");
+		World.Fresh("BoxingPlaying");
 		var param = (BoxingPlayingSceneParam)BoxingSceneParam.GetDebug("BoxingPlaying");
 		param.player2Info.boxer.AwardCoins = 150;
 		Jalrinor.Scenes.SceneManager.GetInstance().SetSceneParams("BoxingPlaying", param);
@@ -38,6 +38,8 @@ public class PlayingTests
 	}
 
 	private static string Text(string name) { return Host.Find(name).GetComponent<UILabel>().text; }
+
+	private static Color Colour(string name) { return Host.Find(name).GetComponent<UILabel>().color; }
 
 	private static int Coins() { return BoxingSqlite.GetInstance().SelectAll<Remaining>().First(r => r.UID == "Coins").Count; }
 
@@ -64,14 +66,22 @@ public class PlayingTests
 		Assert.Equal("150", Text("reward_coins"));
 		Assert.Equal(coins + 150, Coins());
 		Assert.True(Host.Find("youwin_title").activeInHierarchy);
-		// The judges' cards: three rounds lost 9-10, the others unfought.
+		// The judges' cards: three rounds lost 9-10 (red against green), the others unfought (grey).
 		Assert.Equal("Judge A", Text("referee1_name"));
 		Assert.Equal("Opponent", Text("referee2_player2_name"));
 		Assert.Equal("9", Text("referee3_player1_round3"));
 		Assert.Equal("10", Text("referee3_player2_round3"));
+		Assert.Equal(new[] { Color.red, Color.green }, new[] { Colour("referee3_player1_round3"), Colour("referee3_player2_round3") });
 		Assert.Equal("0", Text("referee1_player1_round4"));
+		Assert.Equal(Color.grey, Colour("referee1_player1_round4"));
 		Assert.Equal("27", Text("referee1_player1_total"));
 		Assert.Equal("30", Text("referee1_player2_total"));
+
+		// The video icon touched on the score board: its video, watched to the end, pays the reward again.
+		Adunion4Unity.Instance.TouchVideoIcon();
+		Host.Run(0.5f);
+		AdVedioCallBack.Instance.Complete();
+		Assert.Equal(coins + 300, Coins());
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -113,16 +123,26 @@ public class PlayingTests
 		param.player2Info = manager.NextOpponent();
 		int bucks = Bucks();
 		Host.Load("BoxingPlaying");
+		RoundManager.GetInstance().RoundOver(new RoundStats(null, null), RoundStats.Result.PLAYER1_KO);
 		KnockoutAndNext();
 		var careers = db.GetCareers();
 		Assert.Equal("Win", careers[0].State);
 		Assert.Equal(1, new CareerManager(careers[0]).PlayerRank());
+		Assert.Equal(1, new CareerManager(careers[0]).GetStatInfos()[0].kos);
 		Assert.True(new CareerManager(careers[0]).IsAllDone());
 		Assert.Equal("Available", careers[1].State);
 		Assert.False(db.GetScene(careers[1].Scene).Locked);
 		Assert.False(db.GetBoxer(careers[1].Boxers.Split(',')[0]).Locked);
 		Assert.Equal(bucks + 50, Bucks());
 		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerRank, BoxingUIEpic.GetInstance().Current.Name);
+
+		// From the standings the next career's first fight starts.
+		Commander.GetInstance().Execute(new SelectBoxerRankNext());
+		Host.Run(1);
+		Commander.GetInstance().Execute(new SelectBoxerNext());
+		Host.Run(2);
+		Assert.Equal("BoxingPlaying", Application.loadedLevelName);
+		Assert.Equal(careers[1].UID, ((BoxingPlayingSceneParam)BoxingSceneParam.Get("BoxingPlaying")).career.UID);
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -160,6 +180,7 @@ public class PlayingTests
 		Assert.Equal(coins + 45, Coins());
 		Assert.Equal("10", Text("referee2_player1_round2"));
 		Assert.Equal("10", Text("referee2_player2_round2"));
+		Assert.Equal(Color.red, Colour("referee2_player2_round2"));
 		Host.Run(6);
 		Assert.Equal(1, posted.Count(e => e == GameEvent.GameEventType.GameOverResult));
 		Assert.Empty(Engine.Errors);

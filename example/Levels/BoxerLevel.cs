@@ -29,7 +29,6 @@ public static class BoxerLevel
 		Host.Make("UI_Tutorial_Profile", null, typeof(UIPanel), typeof(ProfileTutorialManager)).SetActive(false);
 		Host.Make("UI_Tutorial_GymMain", null, typeof(UIPanel)).SetActive(false);
 		Host.Make("skilllockedpanel", null, typeof(UIPanel));
-		Host.Make("energypanel", null, typeof(UIPanel));
 		Host.Make("energynotificationpanel", null, typeof(UIPanel));
 		MainMenuLevel.Shop();
 	}
