@@ -19,25 +19,19 @@ public class YxThreadHandler : SingletonScript<YxThreadHandler>
 	private readonly List<Job> jobs = new List<Job>();
 
 	/// <summary>
-	/// A failing work is logged on the main thread, and done is not called.
+	/// The work's exceptions are not caught: one thrown on the worker thread ends the program.
 	/// </summary>
 	public void Run<T>(Func<T> work, Action<T> done = null)
 	{
 		Job job = new Job();
 		jobs.Add(job);
 		ThreadPool.QueueUserWorkItem(delegate {
-			try {
-				T result = work();
-				job.deliver = delegate {
-					if (done != null) {
-						done(result);
-					}
-				};
-			} catch (Exception e) {
-				job.deliver = delegate {
-					Dev.Log.E(e);
-				};
-			}
+			T result = work();
+			job.deliver = delegate {
+				if (done != null) {
+					done(result);
+				}
+			};
 			job.finished.Set();
 		});
 	}

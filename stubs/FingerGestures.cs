@@ -1,10 +1,7 @@
 // Stand-in for the FingerGestures plug-in: a tap recognizer that sends OnTap to its object.
 using UnityEngine;
 
-public class TapGesture
-{
-	public Vector2 Position;
-}
+public class TapGesture {}
 
 public class TapRecognizer : MonoBehaviour
 {

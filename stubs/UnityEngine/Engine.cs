@@ -102,7 +102,6 @@ namespace UnityEngine
 			if (level < 0) throw new UnityException("Level '" + name + "' is not registered");
 			foreach (var go in Objects().ToArray()) if (go.transform.parent == null && !go.dontDestroy) DestroyObject(go);
 			Application.loadedLevelName = name;
-			Application.loadedLevel = level;
 			Build(levels[level].Value);
 			foreach (var go in Objects().ToArray()) go.SendMessage("OnLevelWasLoaded", level);
 		}
@@ -202,22 +201,17 @@ namespace UnityEngine
 			set { dataPath_ = value; Directory.CreateDirectory(value); }
 		}
 		public static string loadedLevelName { get; internal set; }
-		public static int loadedLevel { get; internal set; }
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 
 		public static void LoadLevel(string name) { Engine.LoadLevel(name); }
 		public static void LoadLevel(int index) { Engine.LoadLevel(index); }
 		public static void RegisterLogCallback(LogCallback handler) { logCallback = handler; }
 	}
 
-	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
 	public enum LogType { Error, Assert, Warning, Log, Exception }
 
 	public static class Debug
 	{
 		public static void Log(object message) { Write(message, LogType.Log); }
-		public static void LogWarning(object message) { Write(message, LogType.Warning); }
-		public static void LogError(object message) { Write(message, LogType.Error); }
 		public static void LogException(Exception exception) { Write(exception, LogType.Exception); }
 
 		private static void Write(object message, LogType type)
@@ -233,36 +227,27 @@ namespace UnityEngine
 	{
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
-		public static float realtimeSinceStartup { get; private set; }
-		public static int frameCount { get; private set; }
 		public static float timeScale = 1f;
 
 		internal static void Advance(float dt)
 		{
 			deltaTime = dt * timeScale;
 			time += deltaTime;
-			realtimeSinceStartup += dt;
-			frameCount++;
 		}
-		internal static void Reset() { time = deltaTime = realtimeSinceStartup = 0; frameCount = 0; timeScale = 1f; }
+		internal static void Reset() { time = deltaTime = 0; timeScale = 1f; }
 	}
 
 	public static class Random
 	{
 		private static System.Random random = new System.Random();
-		public static int seed { set { lock (typeof(Random)) random = new System.Random(value); } }
 		public static float value { get { lock (typeof(Random)) return (float)random.NextDouble(); } }
 		public static int Range(int min, int max) { lock (typeof(Random)) return max <= min ? min : random.Next(min, max); }
-		public static float Range(float min, float max) { return min + (max - min) * value; }
 	}
 
 	public static class SystemInfo
 	{
 		// Set by the host to play a stronger or weaker device.
 		public static int systemMemorySize { get; set; } = 2048;
-		public static int processorCount { get; set; } = Environment.ProcessorCount;
-		public static int graphicsMemorySize { get; set; } = 512;
-		public static string deviceModel { get { return "Host"; } }
 	}
 
 	public class TextAsset : Object
@@ -295,7 +280,6 @@ namespace UnityEngine
 			}
 		}
 		public static Object Load(string path, Type type) { var o = Load(path); return type.IsInstanceOfType(o) ? o : null; }
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 
 		public static Object[] FindObjectsOfTypeAll(Type type)
 		{
@@ -374,7 +358,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
 		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string value) { Set(key, value); }
-		public static void DeleteKey(string key) { lock (typeof(PlayerPrefs)) { Prefs().Remove(key); Save(); } }
 
 		public static void Save()
 		{

@@ -14,7 +14,6 @@ namespace UnityEngine
 		internal static void EndFrame() { pressed.Clear(); }
 
 		public static bool Button(Rect position, string text) { return pressed.Remove(text); }
-		public static void Label(Rect position, string text) {}
 		public static void Label(Rect position, string text, GUIStyle style) {}
 		public static void Box(Rect position, GUIContent content) {}
 		public static void DrawTexture(Rect position, Texture image) {}
@@ -39,7 +38,6 @@ namespace UnityEngine
 	public class GUIContent
 	{
 		public static GUIContent none = new GUIContent();
-		public string text = "";
 	}
 
 	public class AndroidJavaObject

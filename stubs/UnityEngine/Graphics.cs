@@ -40,7 +40,6 @@ namespace UnityEngine
 			pixels = new Color[width * height];
 			return true;
 		}
-		public bool Resize(int width, int height, TextureFormat format, bool hasMipMap) { this.format = format; return Resize(width, height); }
 
 		public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
 		public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
@@ -61,7 +60,6 @@ namespace UnityEngine
 				Array.Copy(colors, j * blockWidth, pixels, (y + j) * width + x, blockWidth);
 		}
 		public void Apply() {}
-		public void Apply(bool updateMipmaps) {}
 
 		protected override Object Copy()
 		{
@@ -136,7 +134,6 @@ namespace UnityEngine
 	{
 		public string name;
 		public WrapMode wrapMode;
-		public float speed = 1f;
 	}
 
 	public class Animation : Behaviour, System.Collections.IEnumerable
@@ -148,7 +145,6 @@ namespace UnityEngine
 
 		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
 		public void AddClip(string name) { if (this[name] == null) states.Add(new AnimationState { name = name }); }
-		public bool Play() { return states.Count > 0 && Play(states[0].name); }
 		public bool Play(string name)
 		{
 			if (this[name] == null) return false;
@@ -156,7 +152,6 @@ namespace UnityEngine
 			return true;
 		}
 		public void CrossFade(string name) { Play(name); }
-		public void CrossFade(string name, float fadeLength) { Play(name); }
 		public bool IsPlaying(string name) { return playing == name; }
 		public bool isPlaying { get { return playing != null; } }
 	}

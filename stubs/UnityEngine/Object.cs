@@ -48,15 +48,6 @@ namespace UnityEngine
 			return original.Copy();
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			var o = Instantiate(original);
-			var t = o is GameObject ? ((GameObject)o).transform : ((Component)o).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return o;
-		}
-
 		protected virtual Object Copy() { var o = (Object)MemberwiseClone(); return o; }
 
 		public static Object FindObjectOfType(Type type)
@@ -82,7 +73,6 @@ namespace UnityEngine
 		internal bool activeSelf_ = true, inScene, dontDestroy;
 		private Transform transform_;
 
-		public GameObject() : this("New Game Object") {}
 		public GameObject(string name) : this(name, true) {}
 		public GameObject(string name, params Type[] components) : this(name, true)
 		{
@@ -178,13 +168,10 @@ namespace UnityEngine
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
-		public Camera camera { get { return gameObject.camera; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : Component { return gameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 
 		internal Component CopyComponent()
@@ -214,10 +201,6 @@ namespace UnityEngine
 			if (c.Step()) coroutines.Add(c);
 			return null;
 		}
-
-		public void StopAllCoroutines() { coroutines.Clear(); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public sealed class Coroutine : IEnumerator
@@ -273,8 +256,6 @@ namespace UnityEngine
 			}
 		}
 		public Transform root { get { return parent_ == null ? this : parent_.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 		public Vector3 position
 		{
 			get { return parent_ == null ? localPosition : parent_.position + localPosition; }
@@ -286,7 +267,6 @@ namespace UnityEngine
 			set { localEulerAngles = parent_ == null ? value : value - parent_.eulerAngles; }
 		}
 		public Quaternion rotation { get { return Quaternion.Euler(eulerAngles); } set { eulerAngles = value.eulerAngles; } }
-		public Quaternion localRotation { get { return Quaternion.Euler(localEulerAngles); } set { localEulerAngles = value.eulerAngles; } }
 
 		public Transform Find(string path)
 		{

@@ -39,20 +39,20 @@ INSERT INTO Career (UID,No,Name,Scene,State,Icon,Boxers,Progress,Reward) VALUES
 ('Career_3',3,'National','Scene_3','Unavailable','career_03,career_03_lock','Boxer_11,Boxer_8,Boxer_9,Boxer_10,Boxer_12,Boxer_13','','120,80,50,20'),
 ('Career_4',4,'Continental','Scene_4','Unavailable','career_04,career_04_lock','Boxer_14,Boxer_3,Boxer_12,Boxer_13,Boxer_15,Boxer_16,Boxer_17','','160,100,60,30'),
 ('Career_5',5,'World','Scene_5','Unavailable','career_05,career_05_lock','Boxer_18,Boxer_11,Boxer_14,Boxer_15,Boxer_16,Boxer_17,Boxer_19','','250,150,80,40');
-CREATE TABLE Props (UID TEXT, Name TEXT, Price INTEGER, Currency TEXT, Description TEXT);
-INSERT INTO Props (UID,Name,Price,Currency,Description) VALUES
-('Props_0','Energy Drink',100,'Coins','Refills one energy point'),
-('Props_1','Full Energy',5,'Bucks','Refills the energy bar'),
-('Props_2','Power Training',300,'Coins','Adds power in the gym'),
-('Props_3','Speed Training',300,'Coins','Adds speed in the gym'),
-('Props_4','Resistance Training',300,'Coins','Adds resistance in the gym'),
-('Props_5','Stamina Training',300,'Coins','Adds stamina in the gym'),
-('Props_6','Rage Punch',10,'Bucks','Unlocks a stronger power punch'),
-('Props_7','Skill Pack',8,'Bucks','Unlocks the boxer skills'),
-('Props_8','Ring Pass',15,'Bucks','Unlocks a locked ring'),
-('Props_9','Boxer Pass',12,'Bucks','Unlocks a locked boxer'),
-('Props_10','Double Rewards',199,'Dollars','Doubles the coins won in every match'),
-('Props_11','Gym VIP',299,'Dollars','Doubles the gym training and halves its cost');
+CREATE TABLE Props (UID TEXT);
+INSERT INTO Props (UID) VALUES
+('Props_0'),
+('Props_1'),
+('Props_2'),
+('Props_3'),
+('Props_4'),
+('Props_5'),
+('Props_6'),
+('Props_7'),
+('Props_8'),
+('Props_9'),
+('Props_10'),
+('Props_11');
 CREATE TABLE Coins (UID TEXT, Count INTEGER, PriceDollars REAL);
 INSERT INTO Coins (UID,Count,PriceDollars) VALUES
 ('Coins_0',1000,0.99),('Coins_1',3000,2.99),('Coins_2',6000,4.99),('Coins_3',15000,9.99),('Coins_4',40000,19.99),('Coins_5',100000,49.99);

@@ -6,9 +6,5 @@ namespace Jalrinor.Excel.Json
 public class Props
 {
 	public string UID;
-	public string Name;
-	public int Price;
-	public string Currency;
-	public string Description;
 }
 }
