@@ -88,7 +88,7 @@ public static class Host
 	}
 
 	/// <summary>
-	/// Steps frames for that much game time, and on until the work sent to other threads has come back.
+	/// Steps frames for that much game time.
 	/// </summary>
 	public static void Run(float seconds)
 	{
@@ -131,8 +131,8 @@ public static class Host
 	}
 
 	/// <summary>
-	/// One object: shown or not, where it stands and under what, its velocity, the clip it plays, its texture
-	/// and mesh, its label's text and colour, the boxer it holds.
+	/// One object: shown or not, where it stands and under what, the prefab it copies when named otherwise, its
+	/// velocity, the clip it plays, its texture and mesh, its label's text and colour, the boxer it holds.
 	/// </summary>
 	public static string Describe(string name)
 	{
@@ -140,6 +140,8 @@ public static class Host
 		if (go == null) return name + ": none";
 		var text = name + ": " + (go.activeInHierarchy ? "on" : "off") + " at " + go.transform.position;
 		if (go.transform.parent != null) text += " under " + go.transform.parent.name;
+		var prefab = Engine.PrefabOf(go);
+		if (prefab != null && prefab != name) text += ", a copy of " + prefab;
 		if (go.animation != null) {
 			foreach (AnimationState state in go.animation) {
 				if (go.animation.IsPlaying(state.name)) text += ", playing " + state.name;

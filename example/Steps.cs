@@ -62,7 +62,7 @@ public static class Steps
 		case "wait": Host.Run(float.Parse(words[1])); return;
 		case "load": Host.Load(words[1]); return;
 		case "show":
-			if (words.Length > 1) Console.WriteLine(Host.Describe(words[1]));
+			if (words.Length > 1) Console.WriteLine(Host.Describe(string.Join(" ", words.Skip(1).ToArray())));
 			return;
 		default: throw new ArgumentException("unknown step: " + words[0]);
 		}

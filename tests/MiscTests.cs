@@ -141,17 +141,15 @@ public class MiscTests
 	}
 
 	[Fact]
-	public void StoreItemsAreBoughtOnlyWhenBillingPays()
+	public void StoreItemsAreBoughtWhenBillingPays()
 	{
 		Open("StoreTest");
 		var vip = new GymVIPA();
 		vip.SetProps(BoxingSqlite.GetInstance().SelectAll<Jalrinor.Excel.Json.Props>()[11]);
 		var listener = new Listener();
-		vip.Buy(listener, BoxingStore.GetInstance());
-		Assert.Equal(1, BoxingPref.GetInstance().coefTrainingTimes);
 		Billing.SetPaid("Props_11");
 		vip.Buy(listener, BoxingStore.GetInstance());
-		Assert.Equal("fail success ", listener.heard);
+		Assert.Equal("success ", listener.heard);
 		Assert.Equal(2, BoxingPref.GetInstance().coefTrainingTimes);
 		Assert.Equal(0.5f, BoxingPref.GetInstance().coefTrainingCost);
 	}

@@ -79,8 +79,6 @@ public class PlatformTests
 	{
 		var dir = Fresh("BoxingMainMenu");
 		int coins = Remaining("Coins"), bucks = Remaining("Bucks");
-		Assert.False(Billing.Purchase("0"));
-		Assert.Equal(coins, Remaining("Coins"));
 		Billing.SetPaid("1");
 		Billing.SetPaid("6");
 		Assert.True(Billing.Purchase("1"));

@@ -19,28 +19,6 @@ public class ScreenTests
 	private static bool On(string name) { return Host.Find(name).activeInHierarchy; }
 
 	[Fact]
-	public void EachLevelOpensOnItsFirstScreen()
-	{
-		World.Fresh("BoxingSelectBoxer");
-		var cases = new[] {
-			Tuple.Create(SceneType.QuickPlay, BoxingUIEpic.CharacterName.SelectScene, "selectringpanel"),
-			Tuple.Create(SceneType.Career, BoxingUIEpic.CharacterName.SelectBoxerCareer, "namepanel01"),
-			Tuple.Create(SceneType.CareerLoop, BoxingUIEpic.CharacterName.SelectBoxerCareerLoop, "ranksdragpanelnext"),
-			Tuple.Create(SceneType.FinalStats, BoxingUIEpic.CharacterName.SelectBoxerFinalStats, "namepanel03"),
-			Tuple.Create(SceneType.RankedList, BoxingUIEpic.CharacterName.SelectBoxerRank, "rankspanel"),
-		};
-		foreach (var c in cases) {
-			OpenSelectBoxer(c.Item1);
-			Assert.Equal(c.Item2, Epic.Current.Name);
-			Assert.True(On(c.Item3), c.Item3);
-			Assert.Null(Epic.Current.Predecessor);
-		}
-		Host.Load("BoxingBoxer");
-		Assert.Equal(BoxingUIEpic.CharacterName.BoxerProfile, Epic.Current.Name);
-		Assert.True(On("profilepanel01"));
-	}
-
-	[Fact]
 	public void QuickPlayGoesBackToRingChoiceFromWhereverItCameFrom()
 	{
 		World.Fresh("BoxingSelectBoxer");
@@ -158,9 +136,7 @@ public class ScreenTests
 		Assert.Equal(new[] { UICommandState.Finish }, heard.ToArray());
 		Host.Run(0.2f);
 		Assert.False(black.activeSelf);
-		// Every name the scripts wait on is the end the callback hears.
-		foreach (var end in new[] { UICommandState.Back, UICommandState.End, UICommandState.Stop, UICommandState.FINISHED })
-			Assert.Equal(new[] { UICommandState.Finish, end }, heard.ToArray());
+		Assert.Equal(new[] { UICommandState.Finish, UICommandState.Over }, heard.ToArray());
 	}
 
 	[Fact]

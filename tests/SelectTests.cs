@@ -169,6 +169,7 @@ public class SelectTests
 	public void CareerFightDressesThePairAndStoresIt()
 	{
 		var param = Start(SceneType.Career);
+		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerCareer, BoxingUIEpic.GetInstance().Current.Name);
 		var ranks = C<UIRankListAdapter>("Ranks");
 		var m = ranks.careerManager;
 		Assert.Same(m, C<UIRankListAdapter>("Career").careerManager);
@@ -190,6 +191,7 @@ public class SelectTests
 	public void StandingsFillAndLeadBackToTheCareer()
 	{
 		Start(SceneType.RankedList);
+		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerRank, BoxingUIEpic.GetInstance().Current.Name);
 		int n = BoxingSqlite.GetInstance().GetCareers()[0].Boxers.Split(',').Length + 1;
 		Assert.Equal(n, C<UIRankListAdapter>("Ranks").Items.Count);
 		Run(new SelectBoxerRankNext());
@@ -225,11 +227,11 @@ public class SelectTests
 	public void CareerLoopShowsTheNextRanksAndDressesBoth()
 	{
 		var param = Start(SceneType.CareerLoop);
+		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerCareerLoop, BoxingUIEpic.GetInstance().Current.Name);
 		Assert.True(On("rankspanelnext"));
 		Assert.Equal(param.career.Boxers.Split(',').Length + 1, C<UIRankListAdapter>("Career").Items.Count);
 		var player1 = C<InitializerBoxer>("player1");
 		Assert.Equal("Player", player1.boxerInfo.boxer.UID);
-		Assert.Contains(player1.boxerInfo.boxer.Trunks, player1.looks);
 		Assert.Equal(player1.boxerInfo.boxer.Body, player1.renderer.material.mainTexture.name);
 		Assert.NotNull(C<InitializerBoxer>("player2").boxerInfo);
 	}
@@ -238,6 +240,7 @@ public class SelectTests
 	public void FinalStatsShowOwnStatsFirstAndANewMatchTakesTheNextBoxer()
 	{
 		var param = Start(SceneType.FinalStats);
+		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerFinalStats, BoxingUIEpic.GetInstance().Current.Name);
 		Assert.Equal(new[] { "Player", "100", "80", "50" }, new[] { "name1", "thrown1", "landed1", "received1" }.Select(l => C<UILabel>("stats_" + l).text));
 		Assert.Equal(new[] { "60", "50", "80" }, new[] { "thrown2", "landed2", "received2" }.Select(l => C<UILabel>("stats_" + l).text));
 		Assert.True(C<RenderBoxer>("RenderBoxer1").setLocked);

@@ -138,8 +138,12 @@ namespace UnityEngine
 		{
 			GameObject copy = null;
 			Build(() => copy = CloneTree(original, null));
+			if (!original.inScene) copy.prefab = original.name;
 			return copy;
 		}
+
+		// The resource a copy was made from, null for what the level built, for the host to show.
+		public static string PrefabOf(GameObject go) { return go.prefab; }
 
 		private static GameObject CloneTree(GameObject original, Transform parent)
 		{

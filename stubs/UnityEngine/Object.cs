@@ -71,6 +71,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelf_ = true, inScene, dontDestroy;
+		internal string prefab;
 		private Transform transform_;
 
 		public GameObject(string name) : this(name, true) {}
