@@ -6,7 +6,8 @@ using Jalrinor.Cs;
 /// <summary>
 /// Runs work on a worker thread and hands its result back on the main thread, in a later Update.
 /// Update waits for the work started before it, so a result comes back in the first Update after its
-/// Run. Results still owed when this object is destroyed are dropped.
+/// Run. When this object is destroyed it waits for the work still running and drops the results owed, so no
+/// work outlives its level.
 /// </summary>
 public class YxThreadHandler : SingletonScript<YxThreadHandler>
 {
@@ -34,6 +35,13 @@ public class YxThreadHandler : SingletonScript<YxThreadHandler>
 			};
 			job.finished.Set();
 		});
+	}
+
+	void OnDestroy()
+	{
+		foreach (Job job in jobs) {
+			job.finished.WaitOne();
+		}
 	}
 
 	void Update()
