@@ -41,7 +41,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
+		public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
 		public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
 		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 		public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
