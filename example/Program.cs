@@ -18,7 +18,7 @@ using UnityEngine;
 ///   icon                      the ad SDK's video icon touched, and the video it starts watched to its end
 ///   round T1 L1 T2 L2 [RESULT]   a round over: the punches each boxer threw and landed, and how it ended
 ///   device low|high           the device's memory, for the low or the high arenas
-///   wait SECONDS | load LEVEL | show [OBJECT]   (an object: where it stands, its clip, texture, mesh, boxer)
+///   wait SECONDS | load LEVEL | show [OBJECT]   (an object: where it stands, its clip, texture, mesh, label, boxer)
 /// The data (boxing.db, preferences) lives in ./Data, or in the folder named by BOXING_DATA.
 /// </summary>
 public static class Program

@@ -11,9 +11,9 @@ public class Adunion4Unity
 {
 	public static readonly Adunion4Unity Instance = new Adunion4Unity();
 	public static int adFlag;
+	private bool touched;
 
 	public void ShowVideoAd(string id) { Debug.Log("Ad: ShowVideoAd " + id); }
-	private bool touched;
 
 	/// <summary>
 	/// The player touches the video icon; the caller (a test, the host) stands in for the touch.

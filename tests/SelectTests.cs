@@ -170,6 +170,7 @@ public class SelectTests
 	{
 		var param = Start(SceneType.Career);
 		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerCareer, BoxingUIEpic.GetInstance().Current.Name);
+		Assert.True(Host.Find("namepanel01").activeInHierarchy);
 		var ranks = C<UIRankListAdapter>("Ranks");
 		var m = ranks.careerManager;
 		Assert.Same(m, C<UIRankListAdapter>("Career").careerManager);
@@ -192,6 +193,7 @@ public class SelectTests
 	{
 		Start(SceneType.RankedList);
 		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerRank, BoxingUIEpic.GetInstance().Current.Name);
+		Assert.True(Host.Find("rankspanel").activeInHierarchy);
 		int n = BoxingSqlite.GetInstance().GetCareers()[0].Boxers.Split(',').Length + 1;
 		Assert.Equal(n, C<UIRankListAdapter>("Ranks").Items.Count);
 		Run(new SelectBoxerRankNext());
@@ -228,6 +230,7 @@ public class SelectTests
 	{
 		var param = Start(SceneType.CareerLoop);
 		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerCareerLoop, BoxingUIEpic.GetInstance().Current.Name);
+		Assert.True(Host.Find("ranksdragpanelnext").activeInHierarchy);
 		Assert.True(On("rankspanelnext"));
 		Assert.Equal(param.career.Boxers.Split(',').Length + 1, C<UIRankListAdapter>("Career").Items.Count);
 		var player1 = C<InitializerBoxer>("player1");
@@ -241,6 +244,7 @@ public class SelectTests
 	{
 		var param = Start(SceneType.FinalStats);
 		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerFinalStats, BoxingUIEpic.GetInstance().Current.Name);
+		Assert.True(Host.Find("namepanel03").activeInHierarchy);
 		Assert.Equal(new[] { "Player", "100", "80", "50" }, new[] { "name1", "thrown1", "landed1", "received1" }.Select(l => C<UILabel>("stats_" + l).text));
 		Assert.Equal(new[] { "60", "50", "80" }, new[] { "thrown2", "landed2", "received2" }.Select(l => C<UILabel>("stats_" + l).text));
 		Assert.True(C<RenderBoxer>("RenderBoxer1").setLocked);
