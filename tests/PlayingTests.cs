@@ -127,9 +127,10 @@ public class PlayingTests
 		KnockoutAndNext();
 		var careers = db.GetCareers();
 		Assert.Equal("Win", careers[0].State);
-		Assert.Equal(1, new CareerManager(careers[0]).PlayerRank());
-		Assert.Equal(1, new CareerManager(careers[0]).GetStatInfos()[0].kos);
-		Assert.True(new CareerManager(careers[0]).IsAllDone());
+		var won = new CareerManager(careers[0]);
+		Assert.Equal(1, won.PlayerRank());
+		Assert.Equal(1, won.GetStatInfos()[0].kos);
+		Assert.True(won.IsAllDone());
 		Assert.Equal("Available", careers[1].State);
 		Assert.False(db.GetScene(careers[1].Scene).Locked);
 		Assert.False(db.GetBoxer(careers[1].Boxers.Split(',')[0]).Locked);

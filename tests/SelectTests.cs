@@ -44,6 +44,13 @@ public class SelectTests
 		}
 	}
 
+	// The screen the level opened on, with its panel in view.
+	private static void Shows(string screen, string panel)
+	{
+		Assert.Equal(screen, BoxingUIEpic.GetInstance().Current.Name);
+		Assert.True(Host.Find(panel).activeInHierarchy);
+	}
+
 	private static bool On(string name)
 	{
 		return Host.Find(name).activeSelf;
@@ -169,8 +176,7 @@ public class SelectTests
 	public void CareerFightDressesThePairAndStoresIt()
 	{
 		var param = Start(SceneType.Career);
-		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerCareer, BoxingUIEpic.GetInstance().Current.Name);
-		Assert.True(Host.Find("namepanel01").activeInHierarchy);
+		Shows(BoxingUIEpic.CharacterName.SelectBoxerCareer, "namepanel01");
 		var ranks = C<UIRankListAdapter>("Ranks");
 		var m = ranks.careerManager;
 		Assert.Same(m, C<UIRankListAdapter>("Career").careerManager);
@@ -192,8 +198,7 @@ public class SelectTests
 	public void StandingsFillAndLeadBackToTheCareer()
 	{
 		Start(SceneType.RankedList);
-		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerRank, BoxingUIEpic.GetInstance().Current.Name);
-		Assert.True(Host.Find("rankspanel").activeInHierarchy);
+		Shows(BoxingUIEpic.CharacterName.SelectBoxerRank, "rankspanel");
 		int n = BoxingSqlite.GetInstance().GetCareers()[0].Boxers.Split(',').Length + 1;
 		Assert.Equal(n, C<UIRankListAdapter>("Ranks").Items.Count);
 		Run(new SelectBoxerRankNext());
@@ -229,8 +234,7 @@ public class SelectTests
 	public void CareerLoopShowsTheNextRanksAndDressesBoth()
 	{
 		var param = Start(SceneType.CareerLoop);
-		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerCareerLoop, BoxingUIEpic.GetInstance().Current.Name);
-		Assert.True(Host.Find("ranksdragpanelnext").activeInHierarchy);
+		Shows(BoxingUIEpic.CharacterName.SelectBoxerCareerLoop, "ranksdragpanelnext");
 		Assert.True(On("rankspanelnext"));
 		Assert.Equal(param.career.Boxers.Split(',').Length + 1, C<UIRankListAdapter>("Career").Items.Count);
 		var player1 = C<InitializerBoxer>("player1");
@@ -243,8 +247,7 @@ public class SelectTests
 	public void FinalStatsShowOwnStatsFirstAndANewMatchTakesTheNextBoxer()
 	{
 		var param = Start(SceneType.FinalStats);
-		Assert.Equal(BoxingUIEpic.CharacterName.SelectBoxerFinalStats, BoxingUIEpic.GetInstance().Current.Name);
-		Assert.True(Host.Find("namepanel03").activeInHierarchy);
+		Shows(BoxingUIEpic.CharacterName.SelectBoxerFinalStats, "namepanel03");
 		Assert.Equal(new[] { "Player", "100", "80", "50" }, new[] { "name1", "thrown1", "landed1", "received1" }.Select(l => C<UILabel>("stats_" + l).text));
 		Assert.Equal(new[] { "60", "50", "80" }, new[] { "thrown2", "landed2", "received2" }.Select(l => C<UILabel>("stats_" + l).text));
 		Assert.True(C<RenderBoxer>("RenderBoxer1").setLocked);
