@@ -89,7 +89,7 @@ public class CareerTest : MonoBehaviour
 				int opponentIndex = cm.NextOpponentIndex ();
 				// The int overload excludes the upper bound, so result is 1 or 2.
 				int result = UnityEngine.Random.Range (1, 3);
-				int rand = UnityEngine.Random.Range (0, 1);
+				int rand = UnityEngine.Random.Range (0, 2);
 				cm.Fight (playerIndex, opponentIndex, result, rand, 1 - rand);
 				Dev.Log.D ("playerIndex:" + playerIndex);
 				Dev.Log.D ("opponentIndex:" + opponentIndex);

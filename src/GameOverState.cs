@@ -107,19 +107,19 @@ public class GameOverState : BoxingFSMState
 					player2.transform.position = GameManager.losePosition;
 					
 					// The win camera frames the winner now; after 3 seconds the playing camera is
-					// moved to a second angle if the state is still active.
+					// moved to the lose camera on player 2, the loser, if the state is still active.
 					targetCamera = GameObjectPool.GetInstance().Find("gameover_win_camera");
 					Handler.GetInstance().HandleDelay((messge) =>
 					{
 						if (active)
 						{
-							targetCamera = GameObjectPool.GetInstance().Find("gameover_win_camera");
+							targetCamera = GameObjectPool.GetInstance().Find("gameover_lose_camera");
 							GameObject cp = GameObjectPool.GetInstance().Find("playing_camera");
 							LookAt la = cp.GetComponent<LookAt>();
 							cp.transform.position = targetCamera.transform.position;
 							cp.transform.rotation = targetCamera.transform.rotation;
 							la.location = targetCamera;
-							la.target = player1.transform.Find("Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck").gameObject;
+							la.target = player2.transform.Find("Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck").gameObject;
 							la.enabled = true;
 						}
 					}, 3);

@@ -152,6 +152,9 @@ public class RoundRestState : BoxingFSMState {
 				                                  {
 					if (active)
 					{ 
+						// Cleared as a tap clears it, so that the next rest's fade-in takes no tap.
+						canTap = false;
+						
 						RoundStart();
 						OnInactive(fsmManager, null);
 

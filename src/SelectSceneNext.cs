@@ -5,10 +5,12 @@ using UnityEngine;
 /// </summary>
 public class SelectSceneNext : BoxingCommand
 {
-	/// <summary>
-	/// Nothing here assigns this field, so it keeps its default of false and Last is called.
-	/// </summary>
 	private bool next;
+	
+	public SelectSceneNext (bool next)
+	{
+		this.next = next;
+	}
 	
 	public override void Execute (Commander commander, object obj)
 	{

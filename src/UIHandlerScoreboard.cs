@@ -396,9 +396,9 @@ public class UIHandlerScoreboard : UIHandler
 						break;
 			}
 
-		// Multiplies by the truncated int of coefPlayReward, so a factor below 1 makes the reward
-		// 0 and a factor of 1.9 counts as 1. Example: 100 coins with a factor of 2.5 pays 200.
-		rewardCount *= (int)BoxingPref.GetInstance().coefPlayReward;
+		// Scales by coefPlayReward and truncates toward zero. Example: 100 coins with a factor of
+		// 2.5 pays 250, with 0.5 pays 50.
+		rewardCount = (int) (rewardCount * BoxingPref.GetInstance().coefPlayReward);
 
 		rewardCoins.text = string.Empty + rewardCount;
 

@@ -166,8 +166,9 @@ public class PlayingTests
 		Assert.True(Host.Find("youlose_title").activeInHierarchy);
 		Assert.False(Host.Find("youwin_title").activeInHierarchy);
 
-		// Level on the cards: a draw, ended early by a tap.
+		// Level on the cards: a draw, ended early by a tap, paid half as much again.
 		Open();
+		BoxingPref.GetInstance().coefPlayReward = 1.5f;
 		Rounds(2, 7, 7);
 		coins = Coins();
 		GameEvent.Post(GameEvent.GameEventType.GameOver);
@@ -177,8 +178,8 @@ public class PlayingTests
 		Assert.Equal(1, posted.Count(e => e == GameEvent.GameEventType.GameOverResult));
 		Assert.Equal(Str.DRAW, Text("txt01"));
 		Assert.Equal(Str.DRAW, Text("win_decision"));
-		Assert.Equal("45", Text("reward_coins"));
-		Assert.Equal(coins + 45, Coins());
+		Assert.Equal("67", Text("reward_coins"));
+		Assert.Equal(coins + 67, Coins());
 		Assert.Equal("10", Text("referee2_player1_round2"));
 		Assert.Equal("10", Text("referee2_player2_round2"));
 		Assert.Equal(Color.red, Colour("referee2_player2_round2"));
@@ -228,6 +229,14 @@ public class PlayingTests
 		Assert.DoesNotContain(GameEvent.GameEventType.GameReady, posted);
 		Host.Run(1);
 		Assert.Contains(GameEvent.GameEventType.GameReady, posted);
+
+		// The next rest takes no tap in its fade-in.
+		Host.Run(1);
+		posted.Clear();
+		GameEvent.Post(GameEvent.GameEventType.RoundOver);
+		Host.Tap("RoundRestState");
+		Host.Run(2);
+		Assert.DoesNotContain(GameEvent.GameEventType.GameReady, posted);
 		Assert.Empty(Engine.Errors);
 	}
 

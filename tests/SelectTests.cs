@@ -78,10 +78,13 @@ public class SelectTests
 		Assert.Equal("12", C<UILabel>("roundcount").text);
 
 		gallery.currentIndex = 1;
-		Run(new SelectSceneNext());
-		Run(new SelectSceneNext());
+		Run(new SelectSceneNext(false));
+		Run(new SelectSceneNext(false));
 		Assert.Equal(0, gallery.currentIndex);
 		Assert.Equal(scene.GetItem(0).Name, C<UILabel>("ringname").text);
+		Run(new SelectSceneNext(true));
+		Assert.Equal(1, gallery.currentIndex);
+		Run(new SelectSceneNext(false));
 
 		// Ring 2, dragged in from the right, is locked: the dialog opens, the ring choice comes back, nothing is stored.
 		Host.Find("scene_uigallery").SendMessage("OnDrag", new Vector2(-30, 0));
@@ -177,6 +180,7 @@ public class SelectTests
 	{
 		var param = Start(SceneType.Career);
 		Shows(BoxingUIEpic.CharacterName.SelectBoxerCareer, "namepanel01");
+		Assert.True(C<Camera>("Player2Camera").enabled);
 		var ranks = C<UIRankListAdapter>("Ranks");
 		var m = ranks.careerManager;
 		Assert.Same(m, C<UIRankListAdapter>("Career").careerManager);
