@@ -13,9 +13,9 @@ public class AIGameManager : MonoBehaviour {
 		                                             {
 			return BoxingSqlite.GetInstance().GetPlayerInfo();
 		}
-		                                             , (obj) =>
+		                                             , (player1Info) =>
 		                                             {
-			player1.BoxerInfo = obj;
+			player1.BoxerInfo = player1Info;
 			player1.gameObject.GetComponent<InitializerBoxer>().boxerInfo = player1.BoxerInfo;
 			player1.gameObject.GetComponent<InitializerBoxer>().Init();
 			
