@@ -60,9 +60,8 @@ public class BoxingPlayingSceneParam : BoxingSceneParam, LoadPrefab
             parentName = "Environment",
             mergeType = PrefabInfo.MergeType.SINGLETRANSFORM,
         };
-        var prefabInfos = highDetail ? 
+        return highDetail ? 
             new [] { prefabInfo0, prefabInfo1 }
         : new [] { prefabInfo0 };
-        return prefabInfos;
     }
 }

@@ -182,8 +182,7 @@ public class BoxingSceneParam : SceneParam
     public static Scene GetDebugScene()
     {
         // Index 1 assumes the database holds at least two scenes.
-        var scene = global::BoxingSqlite.GetInstance().GetScenes()[1];
-        return scene;
+        return global::BoxingSqlite.GetInstance().GetScenes()[1];
     }
 
     public static Career GetDebugCareer()
