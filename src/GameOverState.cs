@@ -109,7 +109,7 @@ public class GameOverState : BoxingFSMState
 					// The win camera frames the winner now; after 3 seconds the playing camera is
 					// moved to the lose camera on player 2, the loser, if the state is still active.
 					targetCamera = GameObjectPool.GetInstance().Find("gameover_win_camera");
-					Handler.GetInstance().HandleDelay((messge) =>
+					Handler.GetInstance().HandleDelay((message) =>
 					{
 						if (active)
 						{
@@ -140,7 +140,7 @@ public class GameOverState : BoxingFSMState
 					target = player2.transform.Find("Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck").gameObject;
 					
 					targetCamera = GameObjectPool.GetInstance().Find("gameover_win_camera");
-					Handler.GetInstance().HandleDelay((messge) =>
+					Handler.GetInstance().HandleDelay((message) =>
 					{
 						if (active)
 						{
@@ -189,7 +189,7 @@ public class GameOverState : BoxingFSMState
 				
 				// The same result event and exit as OnTap; the active check keeps this from firing
 				// again after a tap has already ended the state.
-				Handler.GetInstance().HandleDelay((messge) =>
+				Handler.GetInstance().HandleDelay((message) =>
 				{
 					if (active)
 					{
@@ -211,9 +211,9 @@ public class GameOverState : BoxingFSMState
 				lookAt.target = target;
 				lookAt.enabled = true;
 				
-				BoxingUIEpic.RunUICommand("black", "blackOut", (UICommandState astate) =>
+				BoxingUIEpic.RunUICommand("black", "blackOut", (UICommandState blackOutState) =>
 				                          {
-					switch (astate) {
+					switch (blackOutState) {
 					case UICommandState.Stop:
 					{
 						break;
@@ -230,9 +230,9 @@ public class GameOverState : BoxingFSMState
 
 	}
 	
-	public override void OnInactive(IFSMManager fsmManager, AbsFSMState infeirior)
+	public override void OnInactive(IFSMManager fsmManager, AbsFSMState inferior)
 	{
-		base.OnInactive(fsmManager, infeirior);
+		base.OnInactive(fsmManager, inferior);
 	}
 	
 	public override void OnActiveDone(IFSMManager fsmManager, AbsFSMState predecessor)
@@ -240,7 +240,7 @@ public class GameOverState : BoxingFSMState
 		
 	}
 
-	public override void OnInactiveDone(IFSMManager fsmManager, AbsFSMState infeirior)
+	public override void OnInactiveDone(IFSMManager fsmManager, AbsFSMState inferior)
 	{
 		
 	}
