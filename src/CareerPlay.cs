@@ -13,8 +13,8 @@ public class CareerPlay : BoxingCommand
 		SceneManager sceneManager = SceneManager.GetInstance();
 		var param = new BoxingSelectBoxerParam();
 		var career_uigallery = goPool.FindComponent<AbsUIGallery>("career_uigallery");
-        var careerAdpater = goPool.FindComponent<CareerAdapter>("Career");
-		var career = careerAdpater.GetItem(career_uigallery.currentIndex);
+        var careerAdapter = goPool.FindComponent<CareerAdapter>("Career");
+		var career = careerAdapter.GetItem(career_uigallery.currentIndex);
 		// State is stored as text, so it is compared against the enum's name; a renamed enum
 		// member would stop matching.
 		if (career.State == CareerManager.CareerState.Unavailable.ToString()) {
