@@ -93,7 +93,6 @@ public class RoundRestState : BoxingFSMState {
 				                                  {
 					if (active)
 					{
-						GameObject cp = GameObjectPool.GetInstance().Find("playing_camera");
 						GameObject rc = GameObjectPool.GetInstance().Find("roundgirl_camera1");
 						LookAt la = GameObjectPool.GetInstance().FindComponent<LookAt>("playing_camera");
 						la.location = rc;
@@ -106,7 +105,6 @@ public class RoundRestState : BoxingFSMState {
 				                                  {
 					if (active)
 					{
-						GameObject cp = GameObjectPool.GetInstance().Find("playing_camera");
 						GameObject rc = GameObjectPool.GetInstance().Find("roundgirl_camera2");
 						LookAt la = GameObjectPool.GetInstance().FindComponent<LookAt>("playing_camera");
 						la.location = rc;
@@ -125,7 +123,6 @@ public class RoundRestState : BoxingFSMState {
 				                                  {
 					if (active)
 					{
-						GameObject cp = GameObjectPool.GetInstance().Find("playing_camera");
 						GameObject rc = GameObjectPool.GetInstance().Find("roundgirl_camera3");
 						LookAt la = GameObjectPool.GetInstance().FindComponent<LookAt>("playing_camera");
 						la.location = rc;
