@@ -50,11 +50,11 @@ public class RoundRestState : BoxingFSMState {
 				GameObject roundGirlBrand = roundGirlPath.transform.Find("Roundgirl/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck/Bip001 R Clavicle/Bip001 R UpperArm/Bip001 R Forearm/Bip001 R Hand/roundbrand_01").gameObject;
 				// The card shows CurrentRound + 2, zero-padded below 10. For example, round 3
 				// loads Brand_05 and round 8 loads Brand_10.
-				string mMainTexName = RoundManager.GetInstance().CurrentRound < 8 ? "Brand_0" + (RoundManager.GetInstance().CurrentRound + 2) : "Brand_" + (RoundManager.GetInstance().CurrentRound + 2);
+				string brandTextureName = RoundManager.GetInstance().CurrentRound < 8 ? "Brand_0" + (RoundManager.GetInstance().CurrentRound + 2) : "Brand_" + (RoundManager.GetInstance().CurrentRound + 2);
 				
-				Dev.Log.D(mMainTexName);
+				Dev.Log.D(brandTextureName);
 				
-				roundGirlBrand.GetComponent<MeshRenderer>().material.mainTexture = ResManager.Load<Texture>("Textures/Brand/" + mMainTexName);
+				roundGirlBrand.GetComponent<MeshRenderer>().material.mainTexture = ResManager.Load<Texture>("Textures/Brand/" + brandTextureName);
 				
 				canTap = false;
 				
@@ -93,11 +93,11 @@ public class RoundRestState : BoxingFSMState {
 				                                  {
 					if (active)
 					{
-						GameObject rc = GameObjectPool.GetInstance().Find("roundgirl_camera1");
-						LookAt la = GameObjectPool.GetInstance().FindComponent<LookAt>("playing_camera");
-						la.location = rc;
-						la.target = roundGirlPath.transform.Find("Roundgirl/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bone001").gameObject;
-						la.enabled = true;
+						GameObject roundGirlCamera = GameObjectPool.GetInstance().Find("roundgirl_camera1");
+						LookAt lookAt = GameObjectPool.GetInstance().FindComponent<LookAt>("playing_camera");
+						lookAt.location = roundGirlCamera;
+						lookAt.target = roundGirlPath.transform.Find("Roundgirl/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bone001").gameObject;
+						lookAt.enabled = true;
 					}
 				}, 0);
 				
@@ -105,11 +105,11 @@ public class RoundRestState : BoxingFSMState {
 				                                  {
 					if (active)
 					{
-						GameObject rc = GameObjectPool.GetInstance().Find("roundgirl_camera2");
-						LookAt la = GameObjectPool.GetInstance().FindComponent<LookAt>("playing_camera");
-						la.location = rc;
-						la.target = roundGirlPath.transform.Find("Roundgirl/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bone001").gameObject;
-						la.enabled = true;
+						GameObject roundGirlCamera = GameObjectPool.GetInstance().Find("roundgirl_camera2");
+						LookAt lookAt = GameObjectPool.GetInstance().FindComponent<LookAt>("playing_camera");
+						lookAt.location = roundGirlCamera;
+						lookAt.target = roundGirlPath.transform.Find("Roundgirl/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bone001").gameObject;
+						lookAt.enabled = true;
 						
 						// Tapping is allowed from 4 seconds on, at the same moment the continue
 						// label appears.
@@ -123,11 +123,11 @@ public class RoundRestState : BoxingFSMState {
 				                                  {
 					if (active)
 					{
-						GameObject rc = GameObjectPool.GetInstance().Find("roundgirl_camera3");
-						LookAt la = GameObjectPool.GetInstance().FindComponent<LookAt>("playing_camera");
-						la.location = rc;
-						la.target = roundGirlPath.transform.Find("Roundgirl/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bone001").gameObject;
-						la.enabled = true;
+						GameObject roundGirlCamera = GameObjectPool.GetInstance().Find("roundgirl_camera3");
+						LookAt lookAt = GameObjectPool.GetInstance().FindComponent<LookAt>("playing_camera");
+						lookAt.location = roundGirlCamera;
+						lookAt.target = roundGirlPath.transform.Find("Roundgirl/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bone001").gameObject;
+						lookAt.enabled = true;
 					}
 				}, 8);
 				
@@ -137,9 +137,9 @@ public class RoundRestState : BoxingFSMState {
 				                                  {
 					if (active)
 					{
-						GameObject cp = GameObjectPool.GetInstance().Find("playing_camera");
-						cp.transform.position = GameManager.GetInstance().roundCamera.transform.position;
-						cp.transform.rotation = GameManager.GetInstance().roundCamera.transform.rotation;
+						GameObject playingCamera = GameObjectPool.GetInstance().Find("playing_camera");
+						playingCamera.transform.position = GameManager.GetInstance().roundCamera.transform.position;
+						playingCamera.transform.rotation = GameManager.GetInstance().roundCamera.transform.rotation;
 					}
 				}, 12);
 				
@@ -159,9 +159,9 @@ public class RoundRestState : BoxingFSMState {
 					}		
 				}, 9);
 				
-				BoxingUIEpic.RunUICommand("black", "blackOut", (UICommandState astate) =>
+				BoxingUIEpic.RunUICommand("black", "blackOut", (UICommandState fadeOutState) =>
 				                          {
-					switch (astate) {
+					switch (fadeOutState) {
 					case UICommandState.Stop:
 					{
 						break;
@@ -175,9 +175,9 @@ public class RoundRestState : BoxingFSMState {
 		});
 	}
 	
-	public override void OnInactive(IFSMManager fsmManager, AbsFSMState infeirior)
+	public override void OnInactive(IFSMManager fsmManager, AbsFSMState inferior)
 	{
-		base.OnInactive(fsmManager, infeirior);
+		base.OnInactive(fsmManager, inferior);
 	}
 	
 	public override void OnActiveDone(IFSMManager fsmManager, AbsFSMState predecessor)
@@ -185,7 +185,7 @@ public class RoundRestState : BoxingFSMState {
 		
 	}
 	
-	public override void OnInactiveDone(IFSMManager fsmManager, AbsFSMState infeirior)
+	public override void OnInactiveDone(IFSMManager fsmManager, AbsFSMState inferior)
 	{
 		
 	}
@@ -241,9 +241,9 @@ public class RoundRestState : BoxingFSMState {
 				//camera
 				GameObjectPool.GetInstance().FindComponent<Tracer>("playing_camera_holder").enabled = true;
 				GameObjectPool.GetInstance().FindComponent<CameraShake>("playing_camera").enabled = true;
-				BoxingUIEpic.RunUICommand("black", "blackOut", (UICommandState astate) =>
+				BoxingUIEpic.RunUICommand("black", "blackOut", (UICommandState fadeOutState) =>
 				                          {
-					switch (astate) {
+					switch (fadeOutState) {
 					case UICommandState.Stop:
 					{
 						break;
