@@ -7,10 +7,8 @@ public class Player2Right : PlayerChange {
 
     public override void Execute(Commander commander, object obj)
     {
-		GameObject player1 = goPool.Find ("player1");
 		GameObject player2 = goPool.Find ("player2");
 		
-		UIPlayerSelector uiPlayer1Selector = goPool.FindComponent<UIPlayerSelector>("UIPlayer1");
 		UIPlayerSelector uiPlayer2Selector = goPool.FindComponent<UIPlayerSelector>("UIPlayer2");
 		
 		SelectBoxerAdapter leftPlayerStats = goPool.FindComponent<SelectBoxerAdapter>("UIPlayer1");
