@@ -35,14 +35,14 @@ public class Promotion
 		}
 		List<int> winners = new List<int> ();
 		for (int k = 0; k + 1 < players.Count; k += 2) {
-			int a = players [k];
-			int b = players [k + 1];
-			if (System.Array.IndexOf (ids, b) >= 0) {
-				a = b;
-				b = players [k];
+			int player = players [k];
+			int opponent = players [k + 1];
+			if (System.Array.IndexOf (ids, opponent) >= 0) {
+				player = opponent;
+				opponent = players [k];
 			}
-			bool aWins = System.Array.IndexOf (ids, a) >= 0 ? onFight (a, b) : Random.value < 0.5f;
-			winners.Add (aWins ? a : b);
+			bool playerWins = System.Array.IndexOf (ids, player) >= 0 ? onFight (player, opponent) : Random.value < 0.5f;
+			winners.Add (playerWins ? player : opponent);
 		}
 		players = winners;
 		rounds.Add (players);
