@@ -24,9 +24,9 @@ public class RandomAnimationTest : MonoBehaviour
 
 	void RandomAnimation ()
 	{
-		string[] ss = {"cheersit_01", "cheerstand_01", "watchcheer_01", "watchsit_01", "watchstand_01"};
+		string[] clips = {"cheersit_01", "cheerstand_01", "watchcheer_01", "watchsit_01", "watchstand_01"};
 		// The int Range excludes its upper bound, so any of the five clips can be chosen.
-		string with = ss [Random.Range (0, ss.Length)];
-		animation.CrossFade (with);
+		string clip = clips [Random.Range (0, clips.Length)];
+		animation.CrossFade (clip);
 	}
 }
