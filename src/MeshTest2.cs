@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Collects child mesh filters.
+/// Empty mesh test component.
 /// </summary>
 public class MeshTest2 : MonoBehaviour
 {
@@ -9,7 +9,7 @@ public class MeshTest2 : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		MeshFilter[] mfs = GetComponentsInChildren<MeshFilter> ();
+	
 	}
 	
 	// Update is called once per frame
