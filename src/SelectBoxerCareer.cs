@@ -26,8 +26,6 @@ public class SelectBoxerCareer : BoxingCommand
 		goPool.Find("shopspecialpanel").SetActiveRecursively(false);
 		GameObject player1 = goPool.Find("player1");
 		GameObject player2 = goPool.Find("player2");
-		UIPlayerSelector player1Selector = goPool.FindComponent<UIPlayerSelector>("UIPlayer1");
-		UIPlayerSelector player2Selector = goPool.FindComponent<UIPlayerSelector>("UIPlayer2");
 		SelectBoxerAdapter player1Adapter = goPool.FindComponent<SelectBoxerAdapter>("UIPlayer1");
 		SelectBoxerAdapter player2Adapter = goPool.FindComponent<SelectBoxerAdapter>("UIPlayer2");
 		BoxingSceneParam.Get("BoxingSelectBoxer", sceneParam =>

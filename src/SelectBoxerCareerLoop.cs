@@ -42,8 +42,6 @@ public class SelectBoxerCareerLoop : BoxingCommand
         BoxerInfo opponentInfo = manager.NextOpponent();
         GameObject player1 = goPool.Find("player1");
         GameObject player2 = goPool.Find("player2");
-        UIPlayerSelector player1Selector = goPool.FindComponent<UIPlayerSelector>("UIPlayer1");
-		UIPlayerSelector player2Selector = goPool.FindComponent<UIPlayerSelector>("UIPlayer2");
         SelectBoxerAdapter player1Adapter = goPool.FindComponent<SelectBoxerAdapter>("UIPlayer1");
 		SelectBoxerAdapter player2Adapter = goPool.FindComponent<SelectBoxerAdapter>("UIPlayer2");
 		player1.GetComponent<InitializerBoxer>().boxerInfo = playerInfo;

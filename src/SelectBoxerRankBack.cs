@@ -10,7 +10,6 @@ public class SelectBoxerRankBack : BoxingCommand
 {
 	public override void Execute (Commander commander, object obj)
 	{
-		UIRankListAdapter rankAdapter = goPool.FindComponent<UIRankListAdapter>("Career");
         BoxingUIEpic.RunUICommand("black", "blackIn", state =>
                                   {                                 
                 switch (state)
