@@ -14,8 +14,8 @@ public class SelectBoxerBack : BoxingCommand {
 			case SceneType.Career:
 			case SceneType.CareerLoop:
 			case SceneType.FinalStats:
-				BoxingSceneParam.Get("BoxingMainMenu", delegate(Jalrinor.Scenes.SceneParam asceneParam) {
-					BoxingMainMenuParam mainMenuParam = asceneParam as BoxingMainMenuParam;
+				BoxingSceneParam.Get("BoxingMainMenu", delegate(Jalrinor.Scenes.SceneParam mainMenuSceneParam) {
+					BoxingMainMenuParam mainMenuParam = mainMenuSceneParam as BoxingMainMenuParam;
 					// The main menu is told to open in quick-play mode whichever career mode the
 					// player leaves.
 					mainMenuParam.sceneType = SceneType.QuickPlay;

@@ -15,8 +15,8 @@ public class SelectBoxerNext : BoxingCommand {
 		UIPlayerSelector uiPlayer2Selector = goPool.FindComponent<UIPlayerSelector>("UIPlayer2");
 		BoxingSceneParam.Get ("BoxingSelectBoxer", delegate(Jalrinor.Scenes.SceneParam sceneParam) {
 			BoxingSelectBoxerParam selectBoxerParam = sceneParam as BoxingSelectBoxerParam;
-			BoxingSceneParam.Get("BoxingPlaying", delegate(Jalrinor.Scenes.SceneParam asceneParam) {
-				BoxingPlayingSceneParam playingParam = asceneParam as BoxingPlayingSceneParam;
+			BoxingSceneParam.Get("BoxingPlaying", delegate(Jalrinor.Scenes.SceneParam playingSceneParam) {
+				BoxingPlayingSceneParam playingParam = playingSceneParam as BoxingPlayingSceneParam;
 				switch(selectBoxerParam.sceneType){
 				case SceneType.QuickPlay:
 					// A locked boxer in either corner posts the locked-boxer event and stops. The

@@ -105,8 +105,8 @@ public class UIHandlerScoreboard : UIHandler
 		BoxingSceneParam.Get ("BoxingPlaying", delegate(SceneParam sceneParam) {
 			BoxingPlayingSceneParam boxingPlayingSceneParam = sceneParam as BoxingPlayingSceneParam;
 
-			BoxingSceneParam.Get ("BoxingSelectBoxer", delegate(SceneParam asceneParam) {
-				BoxingSelectBoxerParam param = asceneParam as BoxingSelectBoxerParam;
+			BoxingSceneParam.Get ("BoxingSelectBoxer", delegate(SceneParam selectBoxerSceneParam) {
+				BoxingSelectBoxerParam param = selectBoxerSceneParam as BoxingSelectBoxerParam;
 				param.player1Info = boxingPlayingSceneParam.player1Info;
 				param.player2Info = boxingPlayingSceneParam.player2Info;
 				param.sceneType = SceneType.FinalStats;
@@ -136,8 +136,8 @@ public class UIHandlerScoreboard : UIHandler
 				BoxingSceneParam.Get ("BoxingPlaying", delegate(SceneParam sceneParam) {
 					BoxingPlayingSceneParam boxingPlayingSceneParam = sceneParam as BoxingPlayingSceneParam;
 
-					BoxingSceneParam.Get ("BoxingSelectBoxer", delegate(SceneParam asceneParam) {
-						BoxingSelectBoxerParam param = asceneParam as BoxingSelectBoxerParam;
+					BoxingSceneParam.Get ("BoxingSelectBoxer", delegate(SceneParam selectBoxerSceneParam) {
+						BoxingSelectBoxerParam param = selectBoxerSceneParam as BoxingSelectBoxerParam;
 						param.career = boxingPlayingSceneParam.career;
 						param.sceneType = SceneType.RankedList;
 
