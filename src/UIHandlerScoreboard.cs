@@ -224,7 +224,7 @@ public class UIHandlerScoreboard : UIHandler
             if (nextCareer.State.Equals(CareerManager.CareerState.Unavailable.ToString()))
             {
                 nextCareer.State = CareerManager.CareerState.Available.ToString();
-                BoxingSqlite.GetInstance().Update(nextCareer as Jalrinor.Excel.Json.Career);
+                BoxingSqlite.GetInstance().Update(nextCareer);
             }
 
             BoxingSqlite.GetInstance().Update(career);
@@ -471,7 +471,6 @@ public class UIHandlerScoreboard : UIHandler
 	private UILabel GetScoreLabel(int refereeIndex, int playerIndex, int roundIndex)
 	{
 		List<UILabel> playerScore = null;
-		UILabel score = null;
 		switch (refereeIndex) {
 		case 0:
 			if(playerIndex ==0)
@@ -500,9 +499,7 @@ public class UIHandlerScoreboard : UIHandler
 			break;
 		}
 		// If refereeIndex is above 2, playerScore stays null and this line throws.
-		score = playerScore[roundIndex];
-
-		return score;
+		return playerScore[roundIndex];
 	}
 
 	private Color red = Color.red;
