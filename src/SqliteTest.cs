@@ -13,9 +13,9 @@ public class SqliteTest : MonoBehaviour
 		// Wraps the loop in one transaction so the updates are committed together at "end".
 		yxSqliteDatabase.ExecuteNonQuery ("begin");
 		for (int i = 0; i < 30; i++) {
-			YxQueryResult r = yxSqliteDatabase.ExecuteQuery ("SELECT EXISTS(SELECT * FROM Boxer WHERE UID=\"Boxer_100000\")");
+			YxQueryResult result = yxSqliteDatabase.ExecuteQuery ("SELECT EXISTS(SELECT * FROM Boxer WHERE UID=\"Boxer_100000\")");
 			// SQLite returns EXISTS as a 64-bit integer, 0 or 1.
-			if ((long)r.Rows [0] [0] == 0) {
+			if ((long)result.Rows [0] [0] == 0) {
 				yxSqliteDatabase.ExecuteQuery ("UPDATE Boxer SET Name='123' WHERE UID='Boxer_" + i + "'");
 			}
 		}

@@ -410,7 +410,7 @@ public class UIHandlerScoreboard : UIHandler
         Debug.Log("+++ GameOver");
     }
 
-	void FlurryOver(int result, string resultType, int rewardCounbt) {
+	void FlurryOver(int result, string resultType, int reward) {
 		var sceneParam = GameManager.GetInstance().SceneParam;
 		switch (sceneParam.sceneType) {
 		case SceneType.Career:
@@ -432,7 +432,7 @@ public class UIHandlerScoreboard : UIHandler
 			default:
 				break;
 			}
-			// Logs the rewardCount field, not the rewardCounbt argument. The two are equal when
+			// Logs the rewardCount field, not the reward argument. The two are equal when
 			// called from GameOver.
 			FlurryLoggerUtils.GetInstance().Out("Coins", rewardCount, "Career");
 			switch (result) {
