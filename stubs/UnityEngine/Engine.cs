@@ -155,7 +155,7 @@ namespace UnityEngine
 			if (parent != null) copy.transform.parent = parent;
 			foreach (var c in original.components) {
 				if (c is Transform) continue;
-				var cc = (Component)c.CopyComponent();
+				var cc = c.CopyComponent();
 				cc.gameObject = copy;
 				copy.components.Add(cc);
 			}
