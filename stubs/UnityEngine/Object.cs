@@ -48,7 +48,7 @@ namespace UnityEngine
 			return original.Copy();
 		}
 
-		protected virtual Object Copy() { var o = (Object)MemberwiseClone(); return o; }
+		protected virtual Object Copy() { return (Object)MemberwiseClone(); }
 
 		public static Object FindObjectOfType(Type type)
 		{
