@@ -211,9 +211,9 @@ public class GameOverState : BoxingFSMState
 				lookAt.target = target;
 				lookAt.enabled = true;
 				
-				BoxingUIEpic.RunUICommand("black", "blackOut", (UICommandState blackOutState) =>
+				BoxingUIEpic.RunUICommand("black", "blackOut", (UICommandState fadeOutState) =>
 				                          {
-					switch (blackOutState) {
+					switch (fadeOutState) {
 					case UICommandState.Stop:
 					{
 						break;
@@ -230,9 +230,9 @@ public class GameOverState : BoxingFSMState
 
 	}
 	
-	public override void OnInactive(IFSMManager fsmManager, AbsFSMState inferior)
+	public override void OnInactive(IFSMManager fsmManager, AbsFSMState successor)
 	{
-		base.OnInactive(fsmManager, inferior);
+		base.OnInactive(fsmManager, successor);
 	}
 	
 	public override void OnActiveDone(IFSMManager fsmManager, AbsFSMState predecessor)
@@ -240,7 +240,7 @@ public class GameOverState : BoxingFSMState
 		
 	}
 
-	public override void OnInactiveDone(IFSMManager fsmManager, AbsFSMState inferior)
+	public override void OnInactiveDone(IFSMManager fsmManager, AbsFSMState successor)
 	{
 		
 	}

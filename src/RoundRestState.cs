@@ -175,9 +175,9 @@ public class RoundRestState : BoxingFSMState {
 		});
 	}
 	
-	public override void OnInactive(IFSMManager fsmManager, AbsFSMState inferior)
+	public override void OnInactive(IFSMManager fsmManager, AbsFSMState successor)
 	{
-		base.OnInactive(fsmManager, inferior);
+		base.OnInactive(fsmManager, successor);
 	}
 	
 	public override void OnActiveDone(IFSMManager fsmManager, AbsFSMState predecessor)
@@ -185,7 +185,7 @@ public class RoundRestState : BoxingFSMState {
 		
 	}
 	
-	public override void OnInactiveDone(IFSMManager fsmManager, AbsFSMState inferior)
+	public override void OnInactiveDone(IFSMManager fsmManager, AbsFSMState successor)
 	{
 		
 	}

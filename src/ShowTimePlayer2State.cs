@@ -23,9 +23,9 @@ public class ShowTimePlayer2State : BoxingFSMState {
 		OnInactive(fsmManager, null);
 	}
 	
-	public override void OnInactive(IFSMManager fsmManager, AbsFSMState inferior)
+	public override void OnInactive(IFSMManager fsmManager, AbsFSMState successor)
 	{
-		base.OnInactive(fsmManager, inferior);
+		base.OnInactive(fsmManager, successor);
 	}
 	
 	public override void OnActiveDone(IFSMManager fsmManager, AbsFSMState predecessor)
@@ -33,7 +33,7 @@ public class ShowTimePlayer2State : BoxingFSMState {
 		
 	}
 	
-	public override void OnInactiveDone(IFSMManager fsmManager, AbsFSMState inferior)
+	public override void OnInactiveDone(IFSMManager fsmManager, AbsFSMState successor)
 	{
 		
 	}

@@ -20,17 +20,17 @@ namespace Jalrinor.FSM
 			this.fsmManager = fsmManager;
 		}
 
-		public virtual void OnInactive(IFSMManager fsmManager, AbsFSMState inferior)
+		public virtual void OnInactive(IFSMManager fsmManager, AbsFSMState successor)
 		{
 			active = false;
-			fsmManager.OnStateInactive(this, inferior);
+			fsmManager.OnStateInactive(this, successor);
 		}
 
 		public virtual void OnActiveDone(IFSMManager fsmManager, AbsFSMState predecessor)
 		{
 		}
 
-		public virtual void OnInactiveDone(IFSMManager fsmManager, AbsFSMState inferior)
+		public virtual void OnInactiveDone(IFSMManager fsmManager, AbsFSMState successor)
 		{
 		}
 

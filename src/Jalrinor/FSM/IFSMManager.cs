@@ -5,6 +5,6 @@ namespace Jalrinor.FSM
 	/// </summary>
 	public interface IFSMManager
 	{
-		void OnStateInactive(AbsFSMState state, AbsFSMState inferior);
+		void OnStateInactive(AbsFSMState state, AbsFSMState successor);
 	}
 }

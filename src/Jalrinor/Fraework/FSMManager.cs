@@ -23,7 +23,7 @@ namespace Jalrinor.Fraework
 			state.OnActive(this, predecessor);
 		}
 
-		public void OnStateInactive(AbsFSMState state, AbsFSMState inferior)
+		public void OnStateInactive(AbsFSMState state, AbsFSMState successor)
 		{
 			if (current == state) {
 				current = null;
